@@ -1,0 +1,1181 @@
+using System;
+using Excel = Microsoft.Office.Interop.Excel;
+using System.Windows.Forms;
+
+namespace CurveFitter_ExcelAddIn
+{    
+    public partial class Fitting
+    {
+        private static string Shorten_Eq_String(string _pEq)
+        {
+            string aExp;
+            string bExp;
+            string cExp;
+            string aCal;
+            string cExp2;
+
+            int RightP, LeftP;
+
+            bool LayerStop = false;
+            while (!LayerStop)
+            {                
+                // Reduces the innermost parenthesised group first. The first ')' closes the group
+                // whose '(' is the last one before it.
+                RightP = _pEq.IndexOf(')');
+
+                if (RightP == -1)
+                {
+                    LayerStop = true;
+                }
+                else
+                {
+                    aExp = _pEq.Substring(0, RightP + 1);
+
+                    LeftP = aExp.LastIndexOf('(');
+
+                    // Extends the group leftward over any function name in front of '(', such as
+                    // EXP(, up to the preceding operator or '('. A group starting at position 0
+                    // makes Substring(-1) throw.
+                    while ((aExp.Substring(LeftP - 1, 1) != "+") && 
+                        (aExp.Substring(LeftP - 1, 1) != "-") && 
+                        (aExp.Substring(LeftP - 1, 1) != "*") && 
+                        (aExp.Substring(LeftP - 1, 1) != "/") && 
+                        (aExp.Substring(LeftP - 1, 1) != "^") && 
+                        (aExp.Substring(LeftP - 1, 1) != "("))
+                    {
+                        LeftP--;
+                    }
+
+                    bExp = _pEq.Substring(0, LeftP);
+
+                    cExp = aExp.Substring(LeftP);
+
+                    // Excel evaluates the group and the numeric result replaces it in the text.
+                    // Each pass removes one group, and the method returns as soon as the text fits
+                    // under maxEqEval_Length.
+                    aCal = Convert.ToString(ExApp.Evaluate(cExp));
+
+                    try
+                    {
+                        cExp2 = _pEq.Substring(RightP + 1);
+                    }
+                    catch (Exception)
+                    {
+                        cExp2 = "";
+                    }
+
+                    _pEq = bExp + aCal + cExp2;
+                    
+                    if (_pEq.Length < maxEqEval_Length)
+                    {
+                        return _pEq; 
+                    }
+                }
+            }
+
+            // The remaining operators are folded in precedence order: ^, *, / and then + and -, so
+            // each partial evaluation keeps the same meaning.
+            _pEq = Shorten_PMD_Operator(_pEq, '^');
+
+            if (_pEq.Length < maxEqEval_Length)
+            {
+                return _pEq;
+            }
+
+            _pEq = Shorten_PMD_Operator(_pEq, '*');
+
+            if (_pEq.Length < maxEqEval_Length)
+            {
+                return _pEq;
+            }
+
+            _pEq = Shorten_PMD_Operator(_pEq, '/');
+
+            if (_pEq.Length < maxEqEval_Length)
+            {
+                return _pEq;
+            }
+
+            // Folding can leave sequences such as "+-" or "--" where a negative result lands after
+            // an operator. These are collapsed before the additive pass. A match at position 0 is
+            // not rewritten, because IndexOf must be > 0.
+            _pEq = Erase_PlusMinus(_pEq);
+
+            _pEq = Shorten_AS_Operator(_pEq, '+');
+
+            if (_pEq.Length < maxEqEval_Length)
+            {
+                return _pEq;
+            }
+
+            _pEq = Shorten_AS_Operator(_pEq, '-');
+
+            return _pEq;
+        }
+
+        private static string Shorten_PMD_Operator(string _pEq, char op)
+        {
+            string aExp;
+            string bExp;
+            string aCal;
+            string iExp;
+
+            int RightP, LeftP;
+
+            bool LayerStop = false;
+            while ((_pEq.IndexOf(op) != -1))
+            {                
+                RightP = _pEq.IndexOf(op);
+                LeftP = RightP;
+
+                aExp = _pEq.Substring(0, RightP);
+
+                LayerStop = false;
+                while (!LayerStop)
+                {
+                    // Stops at position 1. The left operand then begins at index 0, and LeftP - 1
+                    // == 0 makes the slice below start at the whole text.
+                    if (LeftP - 1 == 0)
+                    {
+                        LayerStop = true;
+                    }
+                    else if ((aExp.Substring(LeftP - 1, 1) != "+") && 
+                        (aExp.Substring(LeftP - 1, 1) != "-") && 
+                        (aExp.Substring(LeftP - 1, 1) != "*") && 
+                        (aExp.Substring(LeftP - 1, 1) != "/"))
+                    {
+                        LeftP--;
+                    }
+                    else
+                    {
+                        LayerStop = true;
+                    }
+                }
+                // A '-' in front of the left operand is kept with the operand and replaced by '+'
+                // in the prefix, so a result such as -3 joins as "...+-3". Erase_PlusMinus later
+                // tidies that sequence.
+                if (aExp.Substring(LeftP - 1, 1) == "-")
+                {
+                    try
+                    {
+                        bExp = _pEq.Substring(0, LeftP - 2) + "+";
+                    } 
+                    catch (Exception)
+                    {
+                        bExp = "";
+                    }
+                    _pEq = _pEq.Substring(LeftP - 1);
+                }
+                else
+                {
+                    bExp = _pEq.Substring(0, LeftP - 1);
+                    _pEq = _pEq.Substring(LeftP - 1);
+                }
+
+                RightP = _pEq.IndexOf(op);
+
+                aExp = _pEq.Substring(RightP + 1);
+
+                LeftP = 0;
+                LayerStop = false;
+                while (!LayerStop)
+                {
+                    if (LeftP == aExp.Length)
+                    {
+                        LayerStop = true;
+                    }
+                    else if ((LeftP == 0) &&
+                        (aExp.Substring(LeftP, 1) == "-"))
+                    {
+                        LeftP++;
+                    }
+                    else if ((aExp.Substring(LeftP, 1) != "+") && 
+                        (aExp.Substring(LeftP, 1) != "-") && 
+                        (aExp.Substring(LeftP, 1) != "*") && 
+                        (aExp.Substring(LeftP, 1) != "/"))
+                    {
+                        LeftP++;
+                    }
+                    else
+                    {
+                        LayerStop = true;
+                    }
+                }
+
+                aCal = Convert.ToString(ExApp.Evaluate(_pEq.Substring(0, RightP + LeftP + 1)));
+
+                iExp = _pEq.Substring(RightP + LeftP + 1);
+
+                _pEq = bExp + aCal + iExp;
+
+                if (_pEq.Length < maxEqEval_Length)
+                {
+                    return _pEq;
+                }
+            }
+            return _pEq;
+        }
+
+        private static string Erase_PlusMinus(string _pEq)
+        {            
+            string aExp;
+            string bExp;
+            string cExp;
+
+            int LeftP;
+            while (_pEq.IndexOf("+-") > 0)
+            {
+                LeftP = _pEq.IndexOf("+-");
+                bExp = _pEq.Substring(0, LeftP);
+                cExp = "-";
+                aExp = _pEq.Substring(LeftP + 2);
+                _pEq = bExp + cExp + aExp;
+            }
+
+            while (_pEq.IndexOf("--") > 0)
+            {
+                LeftP = _pEq.IndexOf("--");
+                bExp = _pEq.Substring(0, LeftP);
+                cExp = "+";
+                aExp = _pEq.Substring(LeftP + 2);
+                _pEq = bExp + cExp + aExp;
+            }
+            return _pEq;
+        }
+
+        private static string Shorten_AS_Operator(string _pEq, char op)
+        {
+            string aExp;
+            string bExp;
+            string aCal;
+            string cExp;
+            
+            int RightP, LeftP, tP;
+
+            while (_pEq.Length > maxEqEval_Length)
+            {
+                tP = _pEq.IndexOf('E');
+                LeftP = _pEq.IndexOf('+');
+                RightP = _pEq.IndexOf('-');
+
+                // An 'E' directly followed by '+' or '-' is a sign in scientific notation, such as
+                // 1.5E-07, not an operator, so it is skipped. Only the first 'E' in the text is
+                // checked this way.
+                if (tP != -1)
+                {
+                    if (LeftP == tP + 1)
+                    {
+                        LeftP = _pEq.IndexOf('+', LeftP + 1);
+                    }
+                    if (RightP == tP + 1)
+                    {
+                        RightP = _pEq.IndexOf('-', RightP + 1);
+                    }
+                }
+                if ((LeftP == -1) && (RightP == -1))
+                {
+                    return _pEq;
+                }
+
+                if ((LeftP == -1) || (RightP == -1))
+                {
+                    if (LeftP == -1)
+                    {
+                        tP = RightP;
+                    }
+                    else
+                    {
+                        tP = LeftP;
+                    }
+                }
+                else
+                {
+                    if (LeftP < RightP)
+                    {
+                        tP = LeftP;
+                    }
+                    else
+                    {
+                        tP = RightP;
+                    }
+                }
+
+                // A sign at position 0 belongs to the first number, so the search for the first
+                // operator starts from index 1.
+                if (tP == 0)
+                {
+                    LeftP = _pEq.IndexOf('+', 1);
+                    RightP = _pEq.IndexOf('-', 1);
+                    if ((LeftP == -1) && (RightP == -1))
+                    {
+                        return _pEq;
+                    }
+
+                    if ((LeftP == -1) || (RightP == -1))
+                    {
+                        if (LeftP == -1)
+                        {
+                            tP = RightP;
+                        }
+                        else
+                        {
+                            tP = LeftP;
+                        }
+                    }
+                    else
+                    {
+                        if (LeftP < RightP)
+                        {
+                            tP = LeftP;
+                        }
+                        else
+                        {
+                            tP = RightP;
+                        }
+                    }
+                }
+
+                bExp = _pEq.Substring(0, tP + 1);
+                aExp = _pEq.Substring(tP + 1);
+                
+                tP = aExp.IndexOf('E');
+                LeftP = aExp.IndexOf('+');
+                RightP = aExp.IndexOf('-');
+
+                if (tP != -1)
+                {
+                    if (LeftP == tP + 1)
+                    {
+                        LeftP = aExp.IndexOf('+', LeftP + 1);
+                    }
+                    if (RightP == tP + 1)
+                    {
+                        RightP = aExp.IndexOf('-', RightP + 1);
+                    }
+                }
+
+                if ((LeftP == -1) && (RightP == -1))
+                {
+                    // Folds the leading number with the next term into one result. When no further
+                    // operator follows, the whole remainder is evaluated.
+                    aCal = Convert.ToString(ExApp.Evaluate(bExp + aExp));
+                    cExp = "";
+                }
+                else
+                {
+                    if ((LeftP == - 1) || (RightP == - 1))
+                    {
+                        if (LeftP == -1)
+                        {
+                            tP = RightP;
+                        }
+                        else
+                        {
+                            tP = LeftP;
+                        }
+                    }
+                    else
+                    {
+                        if (LeftP < RightP)
+                        {
+                            tP = LeftP;
+                        }
+                        else
+                        {
+                            tP = RightP;
+                        }
+                    }
+
+                    aCal = Convert.ToString(ExApp.Evaluate(bExp + aExp.Substring(0, tP)));
+                    cExp = aExp.Substring(tP);
+                }
+
+                _pEq = aCal + cExp;
+            }
+
+            return _pEq;
+        }
+
+        public static bool Calculable(string pEq)
+        {
+            if (pEq.IndexOf("Y") > 0)
+            {
+                return false;
+            }
+            if (pEq.IndexOf("n") > 0)
+            {
+                return false;
+            }
+            if (pEq.IndexOf("I") > 0)
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        private static void GetJacobian(int YSet)
+        {
+            DisplaySS = 0;
+
+            int j;
+            double f0, f1, pTemp;
+                        
+            int i, k, x;
+            int m = 0;
+
+            for (x = 0; x < totDataSets; x++)
+            {
+                for (i = 0; i < totDpts[x]; i++)
+                {
+                    f0 = EquationCalculation(x, YSet, true, i);
+
+                    // Keeps the Excel UI responsive and lets a cancel request set QuitFitting
+                    // mid-pass. An early return leaves ATA and NegATfm partly built.
+                    Application.DoEvents();
+                    if (QuitFitting)
+                    {
+                        return;
+                    }
+
+                    for (j = 0; j < totParameters; j++)
+                    {
+                        pTemp = P[j, YSet];
+                        // Forward-difference derivative. The parameter is raised by the factor
+                        // 1.000000001 and restored before the next parameter, so every column sees
+                        // the other parameters at their base values. The denominator uses
+                        // ctDPRatio rather than the step itself, so that value has to match the
+                        // 1E-9 relative step.
+                        P[j, YSet] *= 1.000000001;
+                        f1 = EquationCalculation(x, YSet, true, i);
+
+                        Application.DoEvents();
+                        if (QuitFitting)
+                        {
+                            return;
+                        }
+
+                        P[j, YSet] = pTemp;
+
+                        JC[m, j] = (f1 - f0) / (P[j, YSet] * ctDPRatio);
+                    }
+                    // Residuals are stored unweighted. The weight applies only to the displayed
+                    // sum of squares, not to JC or fm.
+                    fm[m] = f0 - Yval[x, YSet, i];
+                    DisplaySS += (Wt[x, i] * Math.Pow(fm[m], 2));
+                    
+                    m++;
+                }
+            }
+
+            // Only an 8x8 block is cleared, so this assumes at most 8 parameters.
+            for (i = 0; i < 8; i++)
+            {
+                for (k = 0; k < 8; k++)
+                {
+                    ATA[i, k] = 0;
+                }
+            }
+            for (i = 0; i < totParameters; i++)
+            {
+                for (k = 0; k < totParameters; k++)
+                {
+                    for (x = 0; x < totDpts_inAllDS[YSet]; x++)
+                    {
+                        ATA[i, k] += (JC[x, i]) * JC[x, k];
+                    }
+                }
+            }
+
+            for (i = 0; i < totParameters; i++)
+            {
+                for (x = 0; x < totDpts_inAllDS[YSet]; x++)
+                {
+                    // NegATfm is accumulated with +=, so it must be zeroed before each call, as
+                    // CurveFit does. The sign is flipped afterward to give -J^T r.
+                    NegATfm[i] += JC[x, i] * fm[x];
+                }
+                NegATfm[i] = -NegATfm[i];
+            }
+        }
+
+        private static double Log10(double X) 
+        {
+            // Zero maps to 1E-13, so log10 returns about -13 instead of negative infinity.
+            if (X == 0)
+            {
+                X = 0.0000000000001;
+            }
+            return Math.Log(X) / Math.Log(10);
+        }
+
+        public static void CurveFit()
+        {
+            int j, k, n, x, i, y;
+            double SumSquare, DelSS, LastSS, Det_Divisor, Det_P_Value;
+            double sTemp;  double sTemp2;
+            long xI1;
+            bool zStoping, yStop, mStarting;
+
+            double[] mA = new double[totParameters];
+            double[] mD = new double[totParameters];
+            double[] tP = new double[totParameters];
+            double StartLogSS = 0;
+            double MZY1 = 0;
+            Random random = new Random();         
+            
+            Fitting.bFittingInProgress = true;
+            Fitting.QuitFitting = false;
+
+            yStop = false;
+            
+            FitDigit = 8;
+            BestFitFound = false;
+            mStarting = false;
+
+            UserControl1.toolStripProgressBar1.Value = 3;
+            UserControl1.toolStripStatusLabel1.Text = "Fitting in Progress...";                        
+
+            Get_IntegralEq_Information();
+            for (y = 0; y < totDataSets; y++)
+            {
+                for (x = 0; x < totDpts[y]; x++)
+                {
+                    // minX and maxX are seeded only for data set 0. Other sets start from whatever
+                    // the arrays already hold.
+                    if ((y == 0) && (x == 0))
+                    {
+                        minX[y] = Xval[0, 0];
+                        maxX[y] = minX[y];
+                    }
+                    if (minX[y] > Xval[y, x])
+                    {
+                        minX[y] = Xval[y, x];
+                    }
+                    if (maxX[y] < Xval[y, x])
+                    {
+                        maxX[y] = Xval[y, x];
+                    }
+
+                    // A zero weight is treated as weight 1, so every point counts in the fit.
+                    if (Wt[y, x] == 0)
+                    {
+                        Wt[y, x] = 1;
+                    }
+                }
+            }
+
+            for (k = 0; k < totSamples; k++)
+            {
+                totDpts_inAllDS[k] = 0;
+            }
+            for (k = 0; k < totSamples; k++)
+            {
+                for (x = 0; x < totDataSets; x++)
+                {
+                    totDpts_inAllDS[k] += totDpts[x];
+                }
+            }
+
+            // Only the SelDS row of totYValue is reset and summed, but the loop below adds every
+            // data set's row into the total.
+            for (k = 0; k < totSamples; k++)
+            {
+                totYValue[SelDS, k] = 0;
+                totYvalue_inAllDS[k] = 0;
+            }
+
+            minY = Yval[0, 0, 0];
+            maxY = Yval[0, 0, 0];
+            for (k = 0; k < totSamples; k++)
+            {
+                for (i = 0; i < totDpts[SelDS]; i++)
+                {
+                    if (minY > Yval[SelDS, k, i])
+                    {
+                        minY = Yval[SelDS, k, i];
+                    }
+                    if (maxY < Yval[SelDS, k, i])
+                    {
+                        maxY = Yval[SelDS, k, i];
+                    }
+                    
+                    totYValue[SelDS, k] += Yval[SelDS, k, i];
+                }
+            }
+            for (k = 0; k < totSamples; k++)
+            {
+                for (x = 0; x < totDataSets; x++)
+                {
+                    totYvalue_inAllDS[k] += totYValue[x, k];
+                }
+            }
+            for (k = 0; k < totSamples; k++)
+            {
+                for (x = 0; x < totDataSets; x++)
+                {
+                    // The mean divides by totDpts[x]; a data set with zero points gives NaN or
+                    // infinity here.
+                    AveYValue[x, k] = totYValue[x, k] / totDpts[x];
+                }
+            }
+
+            for (k = 0; k < totSamples; k++)
+            {
+                for (x = 0; x < totParameters; x++)
+                {
+                    if (P[x, k] == 0)
+                    {
+                        P[x, k] = 1;
+                    }
+                }
+            }            
+
+            for (n = 0; n < totSamples; n++)
+            {
+                double minSS, currentSS;
+
+                SumSquare = 0;
+                currentSS = 0;
+                // Starts at 1E25, so the first trial sum of squares always becomes the minimum
+                // shown.
+                minSS = Math.Pow(10, 25);
+
+                for (j = 0; j < totParameters; j++)
+                {
+                    P[j, n] = 1;
+                }
+
+                int initTestVal;
+
+                // Coarse start. Each parameter in turn tries 5^-1 through 5^3 (0.2, 1, 5, 25, 125)
+                // and keeps the best value, with the others held fixed. The second sweep runs in
+                // reverse order so that early parameters are rechecked after later ones have
+                // moved.
+                for (j = 0; j < totParameters; j++)
+                {
+                    for (initTestVal = -1; initTestVal < 4; initTestVal++)
+                    {
+                        Det_P_Value = P[j, n];
+                        P[j, n] = Math.Pow(5, initTestVal);
+
+                        currentSS = GetSumSquare(n);
+
+                        if (QuitFitting)
+                        {
+                            return;
+                        }
+
+                        // The first trial, 0.2, is always kept as the baseline. Later trials
+                        // replace it only if they do not raise the sum of squares.
+                        if (initTestVal == -1)
+                        {
+                            SumSquare = currentSS;
+                        }
+                        else if (currentSS > SumSquare)
+                        {
+                            P[j, n] = Det_P_Value;
+                        }
+                        else
+                        {
+                            SumSquare = currentSS;
+                        }
+
+                        if (currentSS < minSS)
+                        {
+                            minSS = currentSS;
+                        }
+
+                        UserControl1.toolStripStatusLabel1.Text = "Fitting in Progress...SS = " + minSS;
+                    }
+                }
+                UserControl1.toolStripProgressBar1.Value += 3;
+
+                for (j = totParameters - 1; j > -1; j--)
+                {
+                    for (initTestVal = -1; initTestVal < 4; initTestVal++)
+                    {
+                        Det_P_Value = P[j, n];
+                        P[j, n] = Math.Pow(5, initTestVal);
+
+                        currentSS = GetSumSquare(n);
+
+                        if (QuitFitting)
+                        {
+                            return;
+                        }
+
+                        if (initTestVal == -1)
+                        {
+                            SumSquare = currentSS;
+                        }
+                        else if (currentSS > SumSquare)
+                        {
+                            P[j, n] = Det_P_Value;
+                        }
+                        else
+                        {
+                            SumSquare = currentSS;
+                        }
+
+                        if (currentSS < minSS)
+                        {
+                            minSS = currentSS;
+                        }
+
+                        UserControl1.toolStripStatusLabel1.Text = "Fitting in Progress...SS = " + minSS;
+                    }
+                }
+                UserControl1.toolStripProgressBar1.Value += 3;
+
+                xI1 = 1;
+                // Clears any quit flag left over from the coarse search before the iterations
+                // start.
+                QuitFitting = false;
+
+                zStoping = false;
+                DelSS = 0;
+
+                while (!zStoping)
+                {
+                    for (j = 0; j < totDpts_inAllDS[n]; j++)
+                    {
+                        for (k = 0; k < totParameters; k++)
+                        {
+                            JC[j, k] = 0;
+                        }
+                    }
+
+                    for (j = 0; j < totParameters; j++)
+                    {
+                        for (k = 0; k < totParameters; k++)
+                        {
+                            ATA[j, k] = 0;
+                        }
+                    }
+
+                    for (j = 0; j < totParameters; j++)
+                    {
+                        for (k = 0; k < totParameters; k++)
+                        {
+                            TempATA[j, k] = 0;
+                        }
+                    }
+
+                    for (j = 0; j < totDpts_inAllDS[n]; j++)
+                    {
+                        fm[j] = 0;
+                    }
+
+                    for (j = 0; j < totParameters; j++)
+                    {
+                        NegATfm[j] = 0;
+                    }
+
+                    for (j = 0; j < totParameters; j++)
+                    {
+                        TempNegATfm[j] = 0;
+                    }
+
+                    GetJacobian(n);
+
+                    if (QuitFitting)
+                    {
+                        return;
+                    }
+
+                    for (j = 0; j < totParameters; j++)
+                    {
+                        for (k = 0; k < totParameters; k++)
+                        {
+                            TempATA[j, k] = ATA[j, k];
+                        }
+                        TempNegATfm[j] = NegATfm[j];
+                        tP[j] = P[j, n];
+                    }
+                    // DisplaySS is the weighted sum of squares at the current parameters, as
+                    // computed by GetJacobian. A perfect fit of 0 skips the solve.
+                    SumSquare = DisplaySS;
+
+                    if (SumSquare == 0)
+                    {
+                        zStoping = true;
+                    }
+
+                    LastSS = SumSquare;
+                    UserControl1.toolStripStatusLabel1.Text = "Fitting in Progress...SS = " + SumSquare;
+
+                    while (!zStoping)
+                    {
+                        for (j = 0; j < totParameters; j++)
+                        {
+                            for (k = 0; k < totParameters; k++)
+                            {
+                                // DelSS is added to every element of ATA, not only the diagonal,
+                                // and is used as a damping term. It is 0 on the first pass, which
+                                // leaves the normal equations undamped.
+                                ATA[j, k] = ATA[j, k] + DelSS;
+                            }
+                        }
+
+                        // Forward elimination on ATA and NegATfm, working up from the bottom row.
+                        // Each row is cleared against the row directly above it. When the row
+                        // above holds a zero in that column, the rows are swapped instead.
+                        for (k = 0; k < (totParameters - 1); k++)
+                        {
+                            for (j = (totParameters - 1); j > k; j--)
+                            {
+                                if (ATA[j, k] != 0)
+                                {
+                                    if (ATA[j - 1, k] == 0)
+                                    {
+                                        for (x = 0; x < (totParameters - k); x++)
+                                        {
+                                            sTemp = ATA[j, k + x];
+                                            ATA[j, k + x] = ATA[j - 1, k + x];
+                                            ATA[j - 1, k + x] = sTemp;
+                                        }
+                                        // On a swap only row j of NegATfm takes the value from row
+                                        // j - 1; the two entries are not exchanged.
+                                        NegATfm[j] = NegATfm[j - 1];
+                                    }
+                                    else
+                                    {
+                                        Det_Divisor = ATA[j, k] / ATA[j - 1, k];
+                                        ATA[j, k] = 0;
+                                        for (x = 1; x < (totParameters - k); x++)
+                                        {
+                                            ATA[j, k + x] = ATA[j, k + x] - (ATA[j - 1, k + x] * Det_Divisor);
+                                        }
+                                        NegATfm[j] = NegATfm[j] - (NegATfm[j - 1] * Det_Divisor);
+                                    }
+                                }
+                            }
+                        }                        
+
+                        for (j = 0; j < totParameters; j++)
+                        {
+                            mD[j] = 0;
+                        }
+                                               
+                        // Back substitution into mD. The inner loop subtracts ATA[j,k]*mD[k] for k
+                        // >= j. mD[j] is still 0 when it is reached, so including the diagonal
+                        // term changes nothing.
+                        for (j = totParameters - 1; j > -1; j--)
+                        {
+                            for (k = totParameters - 1; k > j - 1; k--)
+                            {
+                                NegATfm[j] = NegATfm[j] - (ATA[j, k] * mD[k]);
+                            }
+
+                            // A zero pivot leaves the system unsolvable, so all parameters are
+                            // reseeded with random values. random.Next(100)/50 is integer division
+                            // giving 0 or 1, so each value becomes 10^-1 or 10^0. Setting j to -1
+                            // ends the back substitution.
+                            if (ATA[j, j] == 0)
+                            {
+                                for (k = 0; k < totParameters; k++)
+                                {
+                                    P[k, n] = Math.Pow(10, random.Next(100) / 50 - 1);
+                                    mD[k] = 0;
+                                }
+                                j = -1;
+                            }
+
+                            // After a reseed j is -1 and mD[-1] throws. The empty catch swallows
+                            // that exception and the loop then exits.
+                            try
+                            {
+                                mD[j] = NegATfm[j] / ATA[j, j];
+                            }
+                            catch (Exception)
+                            {                            
+                            }
+                        }
+
+                        // A damping above 1 switches to a line search. The step is scaled by 0.1,
+                        // then 0.01 and so on, until the sum of squares does not rise. Below 1E-10
+                        // the search gives up and sets QuitFitting.
+                        if (DelSS > 1)
+                        {
+                            double Det_Divisor2 = 0.1;
+                            
+                            for (j = 0; j < totParameters; j++)
+                            {
+                                mA[j] = P[j, n];
+                            }
+                            while (!zStoping)
+                            {
+                                for (j = 0; j < totParameters; j++)
+                                {
+                                    mD[j] = mD[j] * Det_Divisor2;
+                                    P[j, n] = mA[j] + mD[j];
+
+                                    // This inner loop always runs exactly once; zStoping is reset
+                                    // right after it so the outer search keeps going.
+                                    while (!zStoping)
+                                    {
+                                        // Parameters are kept positive. A step that would drive
+                                        // one negative moves it to 90% of its previous value
+                                        // instead.
+                                        if (P[j, n] < 0)
+                                        {
+                                            P[j, n] = mA[j] * 0.9;
+                                        }
+                                        zStoping = true;
+                                    }
+                                    zStoping = false;
+                                }
+
+                                SumSquare = GetSumSquare(n);
+
+                                if (QuitFitting)
+                                {
+                                    return;
+                                }
+
+                                if (SumSquare <= LastSS)
+                                {
+                                    DelSS = 0.1;
+                                    zStoping = true;
+                                }
+
+                                if (!zStoping)
+                                {
+                                    if (Det_Divisor2 < (1.0E-10))
+                                    {
+                                        QuitFitting = true;
+                                        zStoping = true;
+                                    }
+                                    else if (QuitFitting == true)
+                                    {
+                                        zStoping = true;
+                                    }
+                                    else
+                                    {
+                                        Det_Divisor2 /= 10;
+                                    }
+                                }
+                            }
+                            zStoping = true;
+                        }
+                        else
+                        {
+                            if (QuitFitting == true)
+                            {
+                                zStoping = true;
+                            }
+
+                            if (!zStoping)
+                            {
+                                // Undamped or lightly damped step. When a full step would make a
+                                // parameter non-positive, the largest fraction mD/k for k from 1
+                                // to 99 that keeps it positive is taken. If none does, the
+                                // parameter is left unchanged.
+                                for (j = totParameters - 1; j > -1; j--)
+                                {
+                                    if ((P[j, n] + mD[j]) > 0)
+                                    {
+                                        P[j, n] = P[j, n] + mD[j];
+                                    }
+                                    else
+                                    {
+                                        for (k = 1; k < 100; k++)
+                                        {
+                                            if ((P[j, n] + (mD[j] / k)) > 0)
+                                            {
+                                                P[j, n] = P[j, n] + (mD[j] / k);
+                                                k = 100;
+                                            }
+                                        }
+                                    }
+                                }
+
+                                SumSquare = GetSumSquare(n);
+                                // On success the damping shrinks tenfold. On failure it grows
+                                // tenfold, starting from 0.1 when it was 0, and P, ATA and NegATfm
+                                // are restored from their saved copies before the next try.
+                                if (SumSquare <= LastSS)
+                                {
+                                    DelSS /= 10;
+                                    zStoping = true;
+                                }
+
+                                if (!zStoping)
+                                {
+                                    if (DelSS == 0)
+                                    {
+                                        DelSS = 0.1;
+                                    }
+                                    else
+                                    {
+                                        DelSS *= 10;
+                                    }
+
+                                    for (j = 0; j < totParameters; j++)
+                                    {
+                                        P[j, n] = tP[j];
+                                    }
+
+                                    for (j = 0; j < totParameters; j++)
+                                    {
+                                        for (k = 0; k < totParameters; k++)
+                                        {
+                                            ATA[j, k] = TempATA[j, k];
+                                        }
+                                        NegATfm[j] = TempNegATfm[j];
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    zStoping = false;
+
+                    // Runs once per fit, on the first outer pass only, because yStop is never
+                    // cleared. It swaps parameter pairs and compares results on data set 1, then
+                    // restores P from mA. Nothing outside this loop reads the comparison.
+                    if ((QuitFitting == false) && (yStop == false))
+                    {
+                        for (j = 0; j < totParameters; j++)
+                        {
+                            mA[j] = P[j, n];
+                        }
+
+                        for (j = 0; j < totParameters; j++)
+                        {
+                            for (k = j + 1; k < totParameters; k++)
+                            {
+                                for (y = 0; y < totDpts[1]; y++)
+                                {
+                                    double Loo;  double Looo;
+                                    Looo = EquationCalculation(1, n, true, y);
+                                    Loo = P[j, n];
+                                    P[j, n] = P[k, n];
+                                    P[k, n] = Loo;                                    
+
+                                    Loo = EquationCalculation(1, n, true, y);
+                                    if (Looo != Loo)
+                                    {
+                                        y = totDpts[1];
+                                    }
+                                }
+                            }
+                        }
+                        
+                        for (j = 0; j < totParameters; j++)
+                        {
+                            P[j, n] = mA[j];
+                        }
+                        yStop = true;
+                    }
+
+                    if (QuitFitting == true)
+                    {
+                        zStoping = true;
+                    }
+
+                    xI1++;
+
+                    UserControl1.toolStripStatusLabel1.Text = "Fitting in Progress...SS = " + SumSquare;
+
+                    if (mStarting == false)
+                    {
+                        // Relative change of the sum of squares between this step and the step
+                        // before it. When LastSS is 0 this is NaN, and the convergence test below
+                        // never passes on NaN.
+                        double badFittingCheck = Math.Abs(SumSquare - LastSS) / LastSS;
+
+                        double BestSS = -8;
+                        double LogBestSS = Math.Log10(badFittingCheck);
+                        if (xI1 == 2)
+                        {
+                            // xI1 starts at 1 and is incremented once before this point, so the
+                            // starting log value is captured on the first pass only.
+                            StartLogSS = Math.Log10(badFittingCheck);
+                        }
+                        // Maps the drop from the first iteration's log10 relative change toward -8
+                        // onto 0..1, then takes the 0.3 power so early progress moves the bar
+                        // faster. With a start of -2 and a current value of -5, the ratio is 3/6 =
+                        // 0.5 and the bar fraction is 0.5^0.3, about 0.81.
+                        sTemp2 = (StartLogSS - LogBestSS) / (StartLogSS - BestSS);
+                        sTemp2 = Math.Pow(sTemp2, 0.3);
+                        if (sTemp2 > 1)
+                        {
+                            sTemp2 = 1;
+                        }
+                        // MZY1 only ever rises, so the progress bar never moves backwards within a
+                        // sample.
+                        if (sTemp2 > MZY1)
+                        {
+                            MZY1 = sTemp2;
+                            // Each sample gets an equal share of the 90% band above the 10% base.
+                            UserControl1.toolStripProgressBar1.Value = Convert.ToInt16(((90) * n) / totSamples + 10 + (90 / totSamples) * sTemp2);
+                        }
+                        // The fit is taken as converged when the relative change of the sum of squares falls below 1E-8
+                        if (badFittingCheck < (Math.Pow(10, -8)))
+                        {
+                            BestFitFound = true;
+                            zStoping = true;
+                        }
+                    }
+                    if (QuitFitting == true)
+                    {
+                        zStoping = true;
+                    }
+                }
+
+                // Rebuilds the Jacobian at the final parameters so that GetSD works from the
+                // converged point.
+                GetJacobian(n);                
+
+                if (QuitFitting == true)
+                {
+                    return;
+                }
+
+                GetSD(DisplaySS, n);
+
+                double totY2, resSS;
+                totY2 = 0;
+                resSS = 0;
+
+                for (x = 0; x < totDataSets; x++)
+                {
+                    for (i = 0; i < totDpts[x]; i++)
+                    {
+                        double sTotY2;  double sResSS;
+                        double aTotY2 = Math.Pow((((totYvalue_inAllDS[n]) / (totDpts_inAllDS[n]))) - Yval[x, n, i], 2);
+                        // The weight multiplies the residual before squaring, so its effect is
+                        // squared here, while the fit itself uses the weight unsquared.
+                        double aResSS = Math.Pow(Wt[x, i] * ((EquationCalculation(x, n, true, i)) - Yval[x, n, i]), 2);
+                        sTotY2 = aTotY2;
+                        sResSS = aResSS;
+                        totY2 += sTotY2;
+                        resSS += sResSS;
+                    }
+                }
+                // R² = 1 − SSres/SStot, with SStot taken about the mean of all data sets for this
+                // sample.
+                RValue[n] = 1 - (resSS / totY2);
+                UserControl1.toolStripProgressBar1.Value = (((90) * (n + 1)) / totSamples + 10);
+            }
+
+            UserControl1.toolStripProgressBar1.Value = 0;
+
+            if (QuitFitting == false)
+            {
+                ReportResult();
+            }
+
+            if (QuitFitting == true)
+            {
+                return;
+            }
+            else
+            {
+                bFittingInProgress = false;
+            }
+        }
+    }
+}
