@@ -7,7 +7,6 @@ namespace CurveFitter_ExcelAddIn
     using System.Windows.Forms;
     using Excel = Microsoft.Office.Interop.Excel;
     using Office = Microsoft.Office.Core;
-    using Microsoft.Office.Tools.Excel;
     using Microsoft.Office.Interop.Excel;
 
     public partial class Fitting

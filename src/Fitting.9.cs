@@ -5,7 +5,6 @@ using Microsoft.Office.Interop.Excel;    // For Excel object
 using Excel = Microsoft.Office.Interop.Excel; // For Excel object
 using Microsoft.Office.Core;
 
-using CurveFitBasics;
 using System.Windows.Forms; // For using MessageBox
 
 using System.Runtime.InteropServices; // For using 'Marshal' object
