@@ -56,7 +56,7 @@ namespace CurveFitter_ExcelAddIn
             // Columns 1 to 26 map directly to 'A' to 'Z', since 'A' is 65.
             if (cNum <= 26) return (Convert.ToString(Convert.ToChar(cNum + 64)));
 
-            return (Convert.ToString(Convert.ToChar((cNum - 26) / 26 + 65) + Convert.ToChar((cNum - 26) / 26 + 1) + 65));
+            return (Convert.ToString(Convert.ToChar((cNum - 1) / 26 + 64)) + Convert.ToString(Convert.ToChar((cNum - 1) % 26 + 65)));
         }
 
         private static void str_rg_value(int row, int col, string s)
