@@ -1074,6 +1074,8 @@ namespace CurveFitter_ExcelAddIn
             Properties.Settings.Default.Help_y = WP_Default[3];
             Properties.Settings.Default.Option_x = WP_Default[4];
             Properties.Settings.Default.Option_y = WP_Default[5];
+            Intialize_TabPage_WP();
+            Properties.Settings.Default.Save();
         }
 
         // Initialize controls with the previous values
