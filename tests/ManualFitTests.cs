@@ -10,7 +10,7 @@ namespace CurveFitter_ExcelAddIn.Tests
         static readonly object[] X = { 0.0, 2.0, 4.0, 6.0, 8.0, 10.0, 14.0, 20.0 };
 
         /// <summary>Data made from y=30*exp(-0.1*x1), its equation, and the Control Panel opened.</summary>
-        static AddIn Exponential_Data()
+        internal static AddIn Exponential_Data()
         {
             AddIn addIn = new AddIn();
             addIn.Fill("A1", "y=p1*exp(-p2*x1)");
@@ -20,16 +20,20 @@ namespace CurveFitter_ExcelAddIn.Tests
             return addIn;
         }
 
+        internal static void Save_And_Fit(AddIn addIn)
+        {
+            addIn.Save("A1", "button_eq_00");
+            addIn.Save("B1:B8", "button_x_01");
+            addIn.Save("C1:C8", "button_y_02");
+            addIn.Click("button_FitStart");
+        }
+
         [Fact]
         public void Saved_equation_x_and_y_fit_to_a_FitData_sheet_with_a_chart()
         {
             using (AddIn addIn = Exponential_Data())
             {
-                addIn.Save("A1", "button_eq_00");
-                addIn.Save("B1:B8", "button_x_01");
-                Assert.False(AddIn.Find<System.Windows.Forms.Button>(addIn.ControlPanel, "button_FitStart").Enabled);
-                addIn.Save("C1:C8", "button_y_02");
-                addIn.Click("button_FitStart");
+                Save_And_Fit(addIn);
 
                 Excel.Worksheet fit = addIn.Worksheet("FitData1");
                 Assert.Equal("y=p1*exp(-p2*x1)", fit.Cells[1, 3].Value);

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,6 +20,36 @@ namespace CurveFitter_ExcelAddIn.Tests
                 Assert.Equal(100, addIn.App.CommandBars["Options"].Left);
                 Assert.True(addIn.Loaded.TaskPane.Visible && addIn.Loaded.TaskPane2.Visible && addIn.Loaded.TaskPane3.Visible);
                 Assert.Contains("six tutorials", AddIn.Find<RichTextBox>(addIn.ControlPanel, "RichTextBox1").Text);
+            }
+        }
+    
+
+        [Fact]
+        public void Do_not_show_skips_the_start_page_after_a_restart()
+        {
+            using (AddIn addIn = new AddIn())
+                AddIn.Click(AddIn.Find<CheckBox>(addIn.ControlPanel, "checkBox1"));
+            Properties.Settings.Default.Reload();
+            using (AddIn addIn = new AddIn(resetSettings: false))
+            {
+                AddIn.Until(() => addIn.ControlPanel.Controls.Find("button_FitStart", true).Any(), "the manual page");
+                Assert.Empty(addIn.ControlPanel.Controls.Find("RichTextBox1", true));
+            }
+        }
+
+        [Fact]
+        public void Help_tabs_show_their_pages()
+        {
+            using (AddIn addIn = new AddIn())
+            {
+                TabControl tabs = AddIn.Find<TabControl>(addIn.Help, "tabControl_Main");
+                Assert.Equal(new[] { "General", "Syntax of Equation", "Examples" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+                Assert.Contains("Global fit", AddIn.Find<RichTextBox>(tabs.TabPages[0], "rtbGeneral_Help").Text);
+                Assert.Contains("I1=low:high:step:expression", AddIn.Find<RichTextBox>(tabs.TabPages[1], "rtbEq_Syntax").Text);
+                TabControl examples = AddIn.Find<TabControl>(addIn.Help, "tabControl_Examples");
+                Assert.Contains("competitive inhibition", ((RichTextBox)examples.TabPages[0].Controls[0]).Text);
+                Assert.Contains("Six data sets", ((RichTextBox)examples.TabPages[1].Controls[0]).Text);
+                Assert.Empty(addIn.Messages);
             }
         }
     }
