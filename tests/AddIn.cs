@@ -81,11 +81,11 @@ namespace CurveFitter_ExcelAddIn.Tests
 
         public void Select(string address) => Sheet.Range[address].Select();
 
-        /// <summary>Selects the cells and waits, as the user does, for the save button to light up before clicking it.</summary>
+        /// <summary>Selects the cells and waits, as the user does, for the panel to see them and light the save button.</summary>
         public void Save(string address, string button)
         {
             Select(address);
-            Until(() => Find<Button>(ControlPanel, button).Enabled, button + " for " + address);
+            Until(() => Fitting.RangeText == address && Find<Button>(ControlPanel, button).Enabled, button + " for " + address);
             Click(button);
         }
 
