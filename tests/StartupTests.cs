@@ -38,6 +38,23 @@ namespace CurveFitter_ExcelAddIn.Tests
         }
 
         [Fact]
+        public void Saving_one_setting_keeps_the_others()
+        {
+            // A new user: no settings file yet (Mono keeps it in a folder named after the program).
+            string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
+            foreach (string file in System.IO.Directory.GetFiles(folder, "user.config", System.IO.SearchOption.AllDirectories).Where(f => f.Contains("/tests_")))
+                System.IO.File.Delete(file);
+            Properties.Settings.Default.Reload();
+            Assert.Equal(830, Properties.Settings.Default.CtrlPanelPos_x);
+            Assert.Equal("0:8:0:0:0:1.0:0:0:1.0:0:", Properties.Settings.Default.ExChart_Series0);
+            Properties.Settings.Default.Help_x = 60;
+            Properties.Settings.Default.Save();
+            Properties.Settings.Default.Reload();
+            Assert.Equal(60, Properties.Settings.Default.Help_x);
+            Assert.Equal("0:8:0:0:0:1.0:0:0:1.0:0:", Properties.Settings.Default.ExChart_Series0);
+        }
+
+        [Fact]
         public void Help_tabs_show_their_pages()
         {
             using (AddIn addIn = new AddIn())
