@@ -399,6 +399,7 @@ namespace CurveFitter_ExcelAddIn
                                                      Color.Black, Color.White,  // fore and back
                                                      cChk_Location[0], cChk_Location[1], cChk_Location[2], cChk_Location[3] // location
                                                      );
+            checkBox_ChartLocation.Checked = Properties.Settings.Default.Chart_Location;
             checkBox_ChartLocation.Click += new System.EventHandler(this.checkBox_ChartLocation_Click);
 
 
@@ -822,8 +823,8 @@ namespace CurveFitter_ExcelAddIn
 
         private void checkBox_ChartLocation_Click(object sender, EventArgs e)
         {
-            // Stored in memory only; nothing here calls Save for this setting.
             Properties.Settings.Default.Chart_Location = checkBox_ChartLocation.Checked;
+            Properties.Settings.Default.Save();
         }
 
         private void checkBox_Fill_Color_Click(object sender, EventArgs e)

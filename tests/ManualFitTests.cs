@@ -11,9 +11,9 @@ namespace CurveFitter_ExcelAddIn.Tests
         static readonly object[] X = { 0.0, 2.0, 4.0, 6.0, 8.0, 10.0, 14.0, 20.0 };
 
         /// <summary>Data made from y=30*exp(-0.1*x1), its equation, and the Control Panel opened.</summary>
-        internal static AddIn Exponential_Data()
+        internal static AddIn Exponential_Data(bool resetSettings = true)
         {
-            AddIn addIn = new AddIn();
+            AddIn addIn = new AddIn(resetSettings);
             addIn.Fill("A1", "y=p1*exp(-p2*x1)");
             addIn.Fill("B1", X);
             addIn.Fill("C1", X.Select(x => (object)(30 * Math.Exp(-0.1 * (double)x))).ToArray());

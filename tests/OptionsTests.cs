@@ -42,11 +42,14 @@ namespace CurveFitter_ExcelAddIn.Tests
         }
 
         [Fact]
-        public void Chart_location_checkbox_puts_the_next_chart_on_its_own_sheet()
+        public void Chart_location_checkbox_is_saved_and_puts_the_next_chart_on_its_own_sheet()
         {
-            using (AddIn addIn = ManualFitTests.Exponential_Data())
-            {
+            using (AddIn addIn = new AddIn())
                 AddIn.Click(AddIn.Find<CheckBox>(addIn.Options, "checkBox_ChartLocation"));
+            Properties.Settings.Default.Reload();
+            using (AddIn addIn = ManualFitTests.Exponential_Data(resetSettings: false))
+            {
+                Assert.True(AddIn.Find<CheckBox>(addIn.Options, "checkBox_ChartLocation").Checked);
                 ManualFitTests.Save_And_Fit(addIn);
                 Assert.Empty(addIn.Worksheet("FitData1").Shapes);
                 Excel.Chart chart = addIn.App.ActiveWorkbook.Charts["Graph-1"];

@@ -2,7 +2,6 @@
 // members the add-in calls. Cells, formulas and Evaluate are handed to ClosedXML; formatting is
 // kept in ClosedXML's cell styles; charts are plain records of what the add-in set, never drawn.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -49,7 +48,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Workbooks : IEnumerable
+    public class Workbooks
     {
         readonly Application app;
         readonly List<Workbook> books = new List<Workbook>();
@@ -58,7 +57,6 @@ namespace Microsoft.Office.Interop.Excel
         internal Workbooks(Application app) { this.app = app; }
 
         public Workbook this[object Index] => Index is string name ? books.First(b => b.Name == name) : books[Convert.ToInt32(Index) - 1];
-        public int Count => books.Count;
 
         public Workbook Add(object Template = null)
         {
@@ -75,8 +73,6 @@ namespace Microsoft.Office.Interop.Excel
             book.Activate();
             return book;
         }
-
-        public IEnumerator GetEnumerator() => books.GetEnumerator();
     }
 
     public class Workbook
@@ -116,7 +112,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Sheets : IEnumerable
+    public class Sheets
     {
         readonly Workbook book;
         readonly bool charts;
@@ -145,8 +141,6 @@ namespace Microsoft.Office.Interop.Excel
             book.App.Changes++;
             return sheet;
         }
-
-        public IEnumerator GetEnumerator() => Items.GetEnumerator();
     }
 
     public class Worksheet
@@ -174,7 +168,6 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public Workbook Parent => Book;
         public Range Cells => new Range(this, XL.Range(1, 1, XLHelper.MaxRowNumber, XLHelper.MaxColumnNumber));
         public RangeIndexer Range { get; }
         public List<Shape> Shapes { get; } = new List<Shape>();
@@ -426,8 +419,8 @@ namespace Microsoft.Office.Interop.Excel
     {
         readonly Workbook book;
         string name;
-        /// <summary>The worksheet that holds an embedded chart; null for a chart sheet.</summary>
-        public Worksheet Host { get; private set; }
+        // The worksheet that holds an embedded chart; null for a chart sheet.
+        Worksheet host;
         public readonly List<Series> SeriesList = new List<Series>();
         readonly Axis[] axes = { new Axis(), new Axis() };
 
@@ -441,10 +434,10 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>A chart sheet's name is its sheet name; an embedded chart reads as "Sheet Chart N".</summary>
         public string Name
         {
-            get => Host == null ? name : Host.Name + " " + name;
+            get => host == null ? name : host.Name + " " + name;
             set
             {
-                if (Host == null) book.Check_Name(value, this);
+                if (host == null) book.Check_Name(value, this);
                 name = value;
                 book.App.Changes++;
             }
@@ -475,7 +468,7 @@ namespace Microsoft.Office.Interop.Excel
             {
                 Worksheet sheet = book.Worksheets[Name];
                 book.SheetList.Remove(this);
-                Host = sheet;
+                host = sheet;
                 name = "Chart " + (sheet.Shapes.Count + 1);
                 sheet.Shapes.Add(new Shape { Name = name, Chart = this });
                 sheet.Activate();
@@ -485,12 +478,10 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class SeriesCollection : IEnumerable
+    public class SeriesCollection
     {
         readonly Chart chart;
         internal SeriesCollection(Chart chart) { this.chart = chart; }
-
-        public int Count => chart.SeriesList.Count;
 
         public Series NewSeries()
         {
@@ -498,8 +489,6 @@ namespace Microsoft.Office.Interop.Excel
             chart.SeriesList.Add(series);
             return series;
         }
-
-        public IEnumerator GetEnumerator() => chart.SeriesList.GetEnumerator();
     }
 
     public class Series
