@@ -49,7 +49,7 @@ namespace ExcelHost
             this.app = app;
             Size = new Size(900, 700);
             for (int c = 1; c <= cCols; c++)
-                grid.Columns.Add("c" + c, Column_Letters(c));
+                grid.Columns.Add("c" + c, ClosedXML.Excel.XLHelper.GetColumnLetterFromNumber(c));
             grid.RowCount = cRows;
             for (int r = 0; r < cRows; r++)
                 grid.Rows[r].HeaderCell.Value = Convert.ToString(r + 1);
@@ -80,8 +80,6 @@ namespace ExcelHost
         Excel.Worksheet Sheet => app.ActiveSheet as Excel.Worksheet;
 
         Excel.Range Cell(int row, int col) => Sheet.Cells[row + 1, col + 1];
-
-        static string Column_Letters(int col) => col <= 26 ? ((char)('A' + col - 1)).ToString() : Column_Letters((col - 1) / 26) + (char)('A' + (col - 1) % 26);
 
         /// <summary>The cells selected in the grid, as first row, first column, last row, last column (from 1).</summary>
         int[] Grid_Selection()
