@@ -194,8 +194,9 @@ namespace CurveFitter_ExcelAddIn
         /// </summary>
         public static void Select_Range(string book, string sheet, string range)
         {
-            ExApp.Workbooks[book].Activate();
-            Excel.Worksheet ws = ExApp.Workbooks[book].Worksheets[sheet];
+            Excel.Workbook wb = ExApp.Workbooks[book];
+            wb.Activate();
+            Excel.Worksheet ws = wb.Worksheets[sheet];
             ws.Activate();
             ws.Range[range].Select();
         }
