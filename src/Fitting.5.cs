@@ -457,12 +457,10 @@ namespace CurveFitter_ExcelAddIn
 
                         P[j, YSet] = pTemp;
 
-                        JC[m, j] = (f1 - f0) / (P[j, YSet] * ctDPRatio);
+                        JC[m, j] = (f1 - f0) / (P[j, YSet] * ctDPRatio) * Math.Sqrt(Wt[x, i]);
                     }
-                    // Residuals are stored unweighted. The weight applies only to the displayed
-                    // sum of squares, not to JC or fm.
-                    fm[m] = f0 - Yval[x, YSet, i];
-                    DisplaySS += (Wt[x, i] * Math.Pow(fm[m], 2));
+                    fm[m] = (f0 - Yval[x, YSet, i]) * Math.Sqrt(Wt[x, i]);
+                    DisplaySS += Math.Pow(fm[m], 2);
                     
                     m++;
                 }

@@ -94,7 +94,8 @@ namespace CurveFitter_ExcelAddIn.Tests
             {
                 addIn.Fill("A1", "y=p1*x1/(p2+x1)");
                 addIn.Fill("B1", "x", 1.0, 2.0, 5.0, 10.0, 20.0, 50.0);
-                addIn.Fill("C1", "first", 2.0, 3.2, 5.0, 80.0 / 13, 160.0 / 23, 400.0 / 53);
+                // The first sample is not exact, so its fit is the weighted least-squares one.
+                addIn.Fill("C1", "first", 2.1, 3.1, 5.1, 6.0, 7.1, 7.4);
                 addIn.Fill("D1", "second", 10.0 / 6, 20.0 / 7, 5.0, 100.0 / 15, 8.0, 500.0 / 55);
                 addIn.Fill("E1", "w", 1.0, 1.0, 2.0, 2.0, 1.0, 1.0);
                 addIn.Click("button_Navi1");
@@ -108,8 +109,8 @@ namespace CurveFitter_ExcelAddIn.Tests
                 Excel.Worksheet fit = addIn.Worksheet("FitData1");
                 Assert.Equal("first", fit.Cells[2, 3].Value);
                 Assert.Equal("second", fit.Cells[2, 4].Value);
-                Assert.Equal(8, addIn.Number(fit, 3, 3), 3);
-                Assert.Equal(3, addIn.Number(fit, 4, 3), 3);
+                Assert.Equal(7.8966, addIn.Number(fit, 3, 3), 3);
+                Assert.Equal(2.8882, addIn.Number(fit, 4, 3), 3);
                 Assert.Equal(10, addIn.Number(fit, 3, 4), 3);
                 Assert.Equal(5, addIn.Number(fit, 4, 4), 3);
                 Assert.Equal(2.0, addIn.Number(fit, 13, 1));
