@@ -575,11 +575,12 @@ namespace CurveFitter_ExcelAddIn
                 }
             }
 
-            // Only the SelDS row of totYValue is reset and summed, but the loop below adds every
-            // data set's row into the total.
             for (k = 0; k < totSamples; k++)
             {
-                totYValue[SelDS, k] = 0;
+                for (x = 0; x < totDataSets; x++)
+                {
+                    totYValue[x, k] = 0;
+                }
                 totYvalue_inAllDS[k] = 0;
             }
 
@@ -587,18 +588,19 @@ namespace CurveFitter_ExcelAddIn
             maxY = Yval[0, 0, 0];
             for (k = 0; k < totSamples; k++)
             {
-                for (i = 0; i < totDpts[SelDS]; i++)
+                for (x = 0; x < totDataSets; x++)
+                for (i = 0; i < totDpts[x]; i++)
                 {
-                    if (minY > Yval[SelDS, k, i])
+                    if (minY > Yval[x, k, i])
                     {
-                        minY = Yval[SelDS, k, i];
+                        minY = Yval[x, k, i];
                     }
-                    if (maxY < Yval[SelDS, k, i])
+                    if (maxY < Yval[x, k, i])
                     {
-                        maxY = Yval[SelDS, k, i];
+                        maxY = Yval[x, k, i];
                     }
                     
-                    totYValue[SelDS, k] += Yval[SelDS, k, i];
+                    totYValue[x, k] += Yval[x, k, i];
                 }
             }
             for (k = 0; k < totSamples; k++)

@@ -28,7 +28,8 @@ namespace CurveFitter_ExcelAddIn.Tests
                     if (ds < 3) addIn.Click("button_DS_Add");
                 }
                 addIn.Click("button_FitStart");
-                Assert.True(addIn.Number(addIn.Worksheet("FitData1"), 12, 3) > 0.9, "R^2 of the fit");
+                // R^2 about the mean of all four data sets.
+                Assert.Equal(0.997802, addIn.Number(addIn.Worksheet("FitData1"), 12, 3), 6);
             }
         }
     }
