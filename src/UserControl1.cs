@@ -524,7 +524,6 @@ namespace CurveFitter_ExcelAddIn
                     button_FitStart.BackColor = clBF;
 
                     Fitting.CurveFit();
-                    Fitting.QuitFitting = false;
 
                     while (this.Controls.Count > 0)
                         foreach (Control ctrl in this.Controls)

@@ -51,6 +51,24 @@ namespace CurveFitter_ExcelAddIn.Tests
             }
         }
 
+        /// <summary>Saves each blinking block with the button the tutorial asks for, adding the global tutorial's data sets.</summary>
+        static void Follow_Steps(AddIn addIn, int n)
+        {
+            int fields = n == 1 ? 5 : 4;
+            for (int step = 0; step < Steps[n].Length; step++)
+            {
+                string block = Steps[n][step];
+                Excel.Range first = addIn.Sheet.Range[block][1, 1];
+                AddIn.Until(() => ColorTranslator.FromOle((int)first.Interior.Color) == Color.Yellow, block + " blinking");
+                addIn.Save(block, SaveButtons[step % fields]);
+                if (n == 4 && step % fields == 3 && step < Steps[n].Length - 1)
+                {
+                    if (step == 3) addIn.Click("checkBox_Global");
+                    addIn.Click("button_DS_Add");
+                }
+            }
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(1)]
@@ -66,19 +84,7 @@ namespace CurveFitter_ExcelAddIn.Tests
                 Check_Example_Sheet(addIn.Sheet, n);
                 if (n == 1) Assert.Equal(10.0, addIn.Sheet.Range["C3"].Value);
 
-                int fields = n == 1 ? 5 : 4;
-                for (int step = 0; step < Steps[n].Length; step++)
-                {
-                    string block = Steps[n][step];
-                    Excel.Range first = addIn.Sheet.Range[block][1, 1];
-                    AddIn.Until(() => ColorTranslator.FromOle((int)first.Interior.Color) == Color.Yellow, block + " blinking");
-                    addIn.Save(block, SaveButtons[step % fields]);
-                    if (n == 4 && step % fields == 3 && step < Steps[n].Length - 1)
-                    {
-                        if (step == 3) addIn.Click("checkBox_Global");
-                        addIn.Click("button_DS_Add");
-                    }
-                }
+                Follow_Steps(addIn, n);
                 addIn.Click("button_FitStart");
 
                 Assert.Contains("Tutorial finished", AddIn.Find<RichTextBox>(addIn.ControlPanel, "RichTextBox1").Text);
@@ -86,6 +92,31 @@ namespace CurveFitter_ExcelAddIn.Tests
                 Assert.IsType<double>(fit.Cells[3, 3].Value);
                 Assert.True(addIn.Number(fit, 8, 3) > 0.9, "R^2 of the fit");
                 Assert.Empty(addIn.Messages);
+            }
+        }
+
+        [Fact]
+        public void Stop_Fitting_in_a_tutorial_says_so_and_goes_back_to_the_start_page()
+        {
+            using (AddIn addIn = Open_Tutorial(5))
+            {
+                Follow_Steps(addIn, 5);
+                Button fitStart = AddIn.Find<Button>(addIn.ControlPanel, "button_FitStart");
+                Timer stop = new Timer { Interval = 1 };
+                stop.Tick += (s, e) => { stop.Stop(); AddIn.Click(fitStart); };
+                stop.Start();
+                try
+                {
+                    AddIn.Click(fitStart);
+                    Assert.Equal(new[] { "CurveFitting Interrupted.Going Back to Start Page." }, addIn.Messages);
+                    Assert.Contains("six tutorials", AddIn.Find<RichTextBox>(addIn.ControlPanel, "RichTextBox1").Text);
+                    Assert.Equal(2, addIn.App.ActiveWorkbook.Worksheets.Count);
+                }
+                finally
+                {
+                    // A stopped tutorial fit leaves the fit marked as in progress.
+                    Fitting.bFittingInProgress = false;
+                }
             }
         }
 
