@@ -42,6 +42,7 @@ namespace ExcelHost
         readonly TextBox charts = new TextBox { Dock = DockStyle.Bottom, Height = 110, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical };
         readonly Timer timer = new Timer { Interval = 200 };
         int shownChanges = -1;
+        object shownSheet;
         bool syncing;
 
         public HostWindow(Excel.Application app)
@@ -49,7 +50,7 @@ namespace ExcelHost
             this.app = app;
             Size = new Size(900, 700);
             for (int c = 1; c <= cCols; c++)
-                grid.Columns.Add("c" + c, ClosedXML.Excel.XLHelper.GetColumnLetterFromNumber(c));
+                grid.Columns[grid.Columns.Add("c" + c, ClosedXML.Excel.XLHelper.GetColumnLetterFromNumber(c))].SortMode = DataGridViewColumnSortMode.NotSortable;
             grid.RowCount = cRows;
             for (int r = 0; r < cRows; r++)
                 grid.Rows[r].HeaderCell.Value = Convert.ToString(r + 1);
@@ -122,16 +123,17 @@ namespace ExcelHost
                 // A range that the add-in selected is shown, and scrolled to.
                 Excel.Range sel = app.Selection;
                 int[] box = { sel.Row, sel.Column, sel.Row + sel.Rows.Count - 1, sel.Column + sel.Columns.Count - 1 };
-                if (Grid_Selection() == null || !box.SequenceEqual(Grid_Selection()))
+                if (sheet != shownSheet || Grid_Selection() == null || !box.SequenceEqual(Grid_Selection()))
                 {
+                    if (box[0] <= cRows && box[1] <= cCols) grid.CurrentCell = grid[box[1] - 1, box[0] - 1];
                     grid.ClearSelection();
                     for (int r = box[0]; r <= Math.Min(box[2], cRows); r++)
                         for (int c = box[1]; c <= Math.Min(box[3], cCols); c++)
                             grid[c - 1, r - 1].Selected = true;
-                    if (box[0] <= cRows) grid.FirstDisplayedScrollingRowIndex = Math.Max(0, box[0] - 6);
                 }
                 grid.Invalidate();
             }
+            shownSheet = sheet;
 
             StringBuilder text = new StringBuilder();
             if (sheet == null) Describe(app.ActiveChart, text);
