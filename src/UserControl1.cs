@@ -524,6 +524,7 @@ namespace CurveFitter_ExcelAddIn
                     button_FitStart.BackColor = clBF;
 
                     Fitting.CurveFit();
+                    Fitting.bFittingInProgress = false;
 
                     while (this.Controls.Count > 0)
                         foreach (Control ctrl in this.Controls)

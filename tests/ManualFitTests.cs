@@ -14,11 +14,16 @@ namespace CurveFitter_ExcelAddIn.Tests
         internal static AddIn Exponential_Data(bool resetSettings = true)
         {
             AddIn addIn = new AddIn(resetSettings);
+            Open_Exponential_Data(addIn);
+            return addIn;
+        }
+
+        internal static void Open_Exponential_Data(AddIn addIn)
+        {
             addIn.Fill("A1", "y=p1*exp(-p2*x1)");
             addIn.Fill("B1", X);
             addIn.Fill("C1", X.Select(x => (object)(30 * Math.Exp(-0.1 * (double)x))).ToArray());
             addIn.Click("button_Navi1");
-            return addIn;
         }
 
         internal static void Save_And_Fit(AddIn addIn)

@@ -105,18 +105,16 @@ namespace CurveFitter_ExcelAddIn.Tests
                 Timer stop = new Timer { Interval = 1 };
                 stop.Tick += (s, e) => { stop.Stop(); AddIn.Click(fitStart); };
                 stop.Start();
-                try
-                {
-                    AddIn.Click(fitStart);
-                    Assert.Equal(new[] { "CurveFitting Interrupted.Going Back to Start Page." }, addIn.Messages);
-                    Assert.Contains("six tutorials", AddIn.Find<RichTextBox>(addIn.ControlPanel, "RichTextBox1").Text);
-                    Assert.Equal(2, addIn.App.ActiveWorkbook.Worksheets.Count);
-                }
-                finally
-                {
-                    // A stopped tutorial fit leaves the fit marked as in progress.
-                    Fitting.bFittingInProgress = false;
-                }
+                AddIn.Click(fitStart);
+                Assert.Equal(new[] { "CurveFitting Interrupted.Going Back to Start Page." }, addIn.Messages);
+                Assert.Contains("six tutorials", AddIn.Find<RichTextBox>(addIn.ControlPanel, "RichTextBox1").Text);
+                Assert.Equal(2, addIn.App.ActiveWorkbook.Worksheets.Count);
+
+                // A later Fit Start fits again.
+                addIn.App.ActiveWorkbook.Worksheets.Add();
+                ManualFitTests.Open_Exponential_Data(addIn);
+                ManualFitTests.Save_And_Fit(addIn);
+                Assert.Equal(30, addIn.Number(addIn.Worksheet("FitData1"), 3, 3), 4);
             }
         }
 
