@@ -192,9 +192,10 @@ namespace CurveFitter_ExcelAddIn
                                 QuitFitting = true;
                                 return 0;
                             }
-                            // This is a relative step of 1e-9 for a forward-difference slope. With
-                            // x1 = 2, x2 = 2.000000002.
-                            x2 = XValue_NR[k] * 1.000000001;
+                            // This is a forward-difference step of 1e-9 relative to x1, and at
+                            // least 1e-9, so x1 = 0 still gets a slope. With x1 = 2, x2 =
+                            // 2.000000002; with x1 = 0, x2 = 1e-9.
+                            x2 = XValue_NR[k] + Math.Max(Math.Abs(XValue_NR[k]), 1) * 0.000000001;
 
                             string eqString_NRH = eqString_NR.Replace("n1", Convert.ToString(x2));
                             if (eqString_NRH.Length > maxEqEval_Length)
@@ -214,10 +215,11 @@ namespace CurveFitter_ExcelAddIn
                                 return 0;
                             }
                             // This is the secant slope of the NR function between x1 and x2.
+                            // A flat function gives no Newton step, so n1 keeps its current value.
                             nx = (RSquare - estVal) / (x2 - x1);
                             if (nx == 0)
                             {
-                                bRepeat = true;
+                                break;
                             }
                             // This is the Newton step x - f/f'. With f = 0.5 and slope 2, x drops
                             // by 0.25.
@@ -231,6 +233,7 @@ namespace CurveFitter_ExcelAddIn
                                 j = cNRRepeat;
                             }
                         }
+                        bFinalizeXval[k] = true; //n1 is decided; later passes put it into the integrals
                     }
                     else
                     {

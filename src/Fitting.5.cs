@@ -34,9 +34,8 @@ namespace CurveFitter_ExcelAddIn
                     LeftP = aExp.LastIndexOf('(');
 
                     // Extends the group leftward over any function name in front of '(', such as
-                    // EXP(, up to the preceding operator or '('. A group starting at position 0
-                    // makes Substring(-1) throw.
-                    while ((aExp.Substring(LeftP - 1, 1) != "+") && 
+                    // EXP(, up to the preceding operator or '(', or to the start of the text.
+                    while ((LeftP > 0) && (aExp.Substring(LeftP - 1, 1) != "+") && 
                         (aExp.Substring(LeftP - 1, 1) != "-") && 
                         (aExp.Substring(LeftP - 1, 1) != "*") && 
                         (aExp.Substring(LeftP - 1, 1) != "/") && 
@@ -151,14 +150,14 @@ namespace CurveFitter_ExcelAddIn
                         LayerStop = true;
                     }
                 }
-                // A '-' in front of the left operand is kept with the operand and replaced by '+'
-                // in the prefix, so a result such as -3 joins as "...+-3". Erase_PlusMinus later
+                // A '-' or '+' in front of the left operand is kept with the operand and stands as
+                // '+' in the prefix, so a result such as -3 joins as "...+-3". Erase_PlusMinus later
                 // tidies that sequence.
-                if (aExp.Substring(LeftP - 1, 1) == "-")
+                if ((aExp.Substring(LeftP - 1, 1) == "-") || (aExp.Substring(LeftP - 1, 1) == "+"))
                 {
                     try
                     {
-                        bExp = _pEq.Substring(0, LeftP - 2) + "+";
+                        bExp = _pEq.Substring(0, LeftP - 1) + "+";
                     } 
                     catch (Exception)
                     {
@@ -539,11 +538,10 @@ namespace CurveFitter_ExcelAddIn
             {
                 for (x = 0; x < totDpts[y]; x++)
                 {
-                    // minX and maxX are seeded only for data set 0. Other sets start from whatever
-                    // the arrays already hold.
-                    if ((y == 0) && (x == 0))
+                    // minX and maxX are seeded from the first point of each data set.
+                    if (x == 0)
                     {
-                        minX[y] = Xval[0, 0];
+                        minX[y] = Xval[y, 0];
                         maxX[y] = minX[y];
                     }
                     if (minX[y] > Xval[y, x])
@@ -811,10 +809,9 @@ namespace CurveFitter_ExcelAddIn
                         {
                             for (k = 0; k < totParameters; k++)
                             {
-                                // DelSS is added to every element of ATA, not only the diagonal,
-                                // and is used as a damping term. It is 0 on the first pass, which
-                                // leaves the normal equations undamped.
-                                ATA[j, k] = ATA[j, k] + DelSS;
+                                // DelSS is added to the diagonal of ATA as a damping term. It is 0
+                                // on the first pass, which leaves the normal equations undamped.
+                                if (j == k) ATA[j, k] = ATA[j, k] + DelSS;
                             }
                         }
 
@@ -835,9 +832,10 @@ namespace CurveFitter_ExcelAddIn
                                             ATA[j, k + x] = ATA[j - 1, k + x];
                                             ATA[j - 1, k + x] = sTemp;
                                         }
-                                        // On a swap only row j of NegATfm takes the value from row
-                                        // j - 1; the two entries are not exchanged.
+                                        // The right-hand side is exchanged with the rows.
+                                        sTemp = NegATfm[j];
                                         NegATfm[j] = NegATfm[j - 1];
+                                        NegATfm[j - 1] = sTemp;
                                     }
                                     else
                                     {
@@ -895,7 +893,7 @@ namespace CurveFitter_ExcelAddIn
 
                         // A damping above 1 switches to a line search. The step is scaled by 0.1,
                         // then 0.01 and so on, until the sum of squares does not rise. Below 1E-10
-                        // the search gives up and sets QuitFitting.
+                        // no step lowers it: the parameters go back to mA and the fit has converged.
                         if (DelSS > 1)
                         {
                             double Det_Divisor2 = 0.1;
@@ -944,7 +942,11 @@ namespace CurveFitter_ExcelAddIn
                                 {
                                     if (Det_Divisor2 < (1.0E-10))
                                     {
-                                        QuitFitting = true;
+                                        for (j = 0; j < totParameters; j++)
+                                        {
+                                            P[j, n] = mA[j];
+                                        }
+                                        SumSquare = LastSS;
                                         zStoping = true;
                                     }
                                     else if (QuitFitting == true)
@@ -1082,8 +1084,8 @@ namespace CurveFitter_ExcelAddIn
                     if (mStarting == false)
                     {
                         // Relative change of the sum of squares between this step and the step
-                        // before it. When LastSS is 0 this is NaN, and the convergence test below
-                        // never passes on NaN.
+                        // before it. When LastSS is 0, an exact fit, this is NaN, and the fit has
+                        // converged.
                         double badFittingCheck = Math.Abs(SumSquare - LastSS) / LastSS;
 
                         double BestSS = -8;
@@ -1113,7 +1115,7 @@ namespace CurveFitter_ExcelAddIn
                             UserControl1.toolStripProgressBar1.Value = Convert.ToInt16(((90) * n) / totSamples + 10 + (90 / totSamples) * sTemp2);
                         }
                         // The fit is taken as converged when the relative change of the sum of squares falls below 1E-8
-                        if (badFittingCheck < (Math.Pow(10, -8)))
+                        if ((badFittingCheck < (Math.Pow(10, -8))) || (LastSS == 0))
                         {
                             BestFitFound = true;
                             zStoping = true;

@@ -52,11 +52,11 @@ namespace CurveFitter_ExcelAddIn
                 }
             }
 
-            // reverse elimination to lower triangular matrix
+            // reverse elimination to lower triangular matrix: row i, the pivot row, clears column i above it
             for (int i = totParameters - 1; i > 0; i--){
                 for (int j = 0; j < i; j++){
                     if (ATA[j, i] != 0){
-                        if (ATA[j + 1, i] == 0){// swap lines
+                        if (ATA[i, i] == 0){// swap lines
                             for (int k = 0; k < totParameters; k++){
                                 q = ATA[j, k];
                                 ATA[j, k] = ATA[j + 1, k];
@@ -67,10 +67,10 @@ namespace CurveFitter_ExcelAddIn
                             }
                         }
                         else{
-                            o = ATA[j, i] / ATA[j + 1, i];
+                            o = ATA[j, i] / ATA[i, i];
                             for (int k = 0; k < totParameters; k++){
-                                ATA[j, k] = ATA[j, k] - o * ATA[j + 1, k];
-                                CoV[j, k] = CoV[j, k] - o * CoV[j + 1, k];
+                                ATA[j, k] = ATA[j, k] - o * ATA[i, k];
+                                CoV[j, k] = CoV[j, k] - o * CoV[i, k];
                             }
                             ATA[j, i] = 0;
                         }

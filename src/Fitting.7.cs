@@ -334,10 +334,8 @@ namespace CurveFitter_ExcelAddIn
                         RS++;
                     }
 
-                    // Integer division: the quotient (i+1)*(j+1)/(totSamples*totDataSets) is 0
-                    // until the last sample of the last set, so the bar jumps from 40 straight to
-                    // 80.
-                    UserControl1.toolStripProgressBar1.Value = 40 + (((i + 1) * (j + 1)) / (totSamples * totDataSets) * 40);
+                    // The bar moves from 40 to 80 by the share of samples written over all sets.
+                    UserControl1.toolStripProgressBar1.Value = 40 + ((j * totSamples + i + 1) * 40 / (totSamples * totDataSets));
                     // RESL picks up the column after this sample's helper columns, so the next
                     // sample starts past them.
                     RESL = RESL_Temp;
@@ -468,8 +466,8 @@ namespace CurveFitter_ExcelAddIn
 
 
                     // Each fit series' legend entry is deleted at a fixed index,
-                    // totDataSets+totSamples, taken as the first fit entry after the data entries.
-                    ExChart.Legend.LegendEntries(totDataSets+totSamples).Delete();
+                    // totDataSets*totSamples+1, the first fit entry after the data entries.
+                    ExChart.Legend.LegendEntries(totDataSets*totSamples+1).Delete();
 
                     j++;
                 }

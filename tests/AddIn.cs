@@ -97,6 +97,17 @@ namespace CurveFitter_ExcelAddIn.Tests
                 Sheet.Cells[start.Row + i, start.Column].Value = values[i];
         }
 
+        /// <summary>Presses Fit Start, and Stop Fitting when the fit still runs after ms, so a fit that never ends fails rather than hangs.</summary>
+        public void Fit_Within(int ms)
+        {
+            Button fitStart = Find<Button>(ControlPanel, "button_FitStart");
+            System.Windows.Forms.Timer stop = new System.Windows.Forms.Timer { Interval = ms };
+            stop.Tick += (s, e) => { stop.Stop(); Click(fitStart); };
+            stop.Start();
+            Click(fitStart);
+            stop.Dispose();
+        }
+
         public Excel.Worksheet Worksheet(string name) => App.ActiveWorkbook.Worksheets[name];
 
         public double Number(Excel.Worksheet sheet, int row, int col) => (double)sheet.Cells[row, col].Value;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -75,6 +76,92 @@ namespace CurveFitter_ExcelAddIn.Tests
         }
 
         [Fact]
+        public void An_exact_fit_ends_with_its_report()
+        {
+            using (AddIn addIn = new AddIn())
+            {
+                addIn.Fill("A1", "y=p1*x1");
+                addIn.Fill("B1", X);
+                addIn.Fill("C1", X.Select(x => (object)(5 * (double)x)).ToArray());
+                addIn.Click("button_Navi1");
+                addIn.Save("A1", "button_eq_00");
+                addIn.Save("B1:B8", "button_x_01");
+                addIn.Save("C1:C8", "button_y_02");
+                addIn.Fit_Within(10000);
+
+                Assert.Equal(5, addIn.Number(addIn.Worksheet("FitData1"), 3, 3));
+            }
+        }
+
+        [Fact]
+        public void A_long_equation_is_shortened_for_Evaluate_and_still_fits()
+        {
+            using (AddIn addIn = Exponential_Data())
+            {
+                // Past 255 characters once the parameters stand in it, the text is folded piece by
+                // piece: the group at its start, then "2-p1*p2", a number before a product.
+                addIn.Fill("D1", "y=(p1)*exp(-p2*x1)+2-p1*p2+p1*p2-2" + string.Concat(Enumerable.Repeat("+p1-p1+p2-p2", 4)));
+                addIn.Save("D1", "button_eq_00");
+                addIn.Save("B1:B8", "button_x_01");
+                addIn.Save("C1:C8", "button_y_02");
+                addIn.Click("button_FitStart");
+
+                Excel.Worksheet fit = addIn.Worksheet("FitData1");
+                Assert.Equal(30, addIn.Number(fit, 3, 3), 4);
+                Assert.Equal(0.1, addIn.Number(fit, 4, 3), 6);
+                Assert.Empty(addIn.Messages);
+            }
+        }
+
+        [Fact]
+        public void Parameters_whose_terms_never_meet_get_the_least_squares_values_and_SDs()
+        {
+            using (AddIn addIn = new AddIn())
+            {
+                // p1 and p2, p1 and p3, p2 and p4 never act on the same point, which leaves zeros in
+                // the normal equations that the solve and the inversion for the SDs step round.
+                addIn.Fill("A1", "y=p1*MAX(0,2-x1)+p2*MAX(0,1-ABS(x1-3.5))+p3*MAX(0,1-ABS(x1-2.5))+p4*MAX(0,3-x1)");
+                addIn.Fill("B1", 1.0, 2.0, 3.0, 4.0, 5.0, 6.0);
+                addIn.Fill("C1", 12.1, 7.0, 3.4, 1.6, 0.1, -0.1);
+                addIn.Click("button_Navi1");
+                addIn.Save("A1", "button_eq_00");
+                addIn.Save("B1:B6", "button_x_01");
+                addIn.Save("C1:C6", "button_y_02");
+                addIn.Fit_Within(30000);
+
+                Excel.Worksheet fit = addIn.Worksheet("FitData1");
+                double[] p = { 1.7, 3.2, 3.6, 5.2 }, sd = { 0.360555, 0.2, 0.282843, 0.173205 };
+                for (int i = 0; i < 4; i++)
+                {
+                    Assert.Equal(p[i], addIn.Number(fit, 3 + i, 3), 4);
+                    Assert.Equal(sd[i], addIn.Number(fit, 8 + i, 3), 4);
+                }
+            }
+        }
+
+        [Fact]
+        public void A_Newton_Raphson_root_on_a_flat_function_feeds_an_integral()
+        {
+            using (AddIn addIn = new AddIn())
+            {
+                // MAX(1-n1,0) is flat at the first guess 1, which is a root; I1 is then 0.45*n1, the
+                // left sums of t1*n1 over 0..1 in steps of 0.1.
+                addIn.Fill("A1", "y=p1*I1+p2*x1", "f=MAX(1-n1,0)", "I1=0:1:0.1:t1*n1");
+                addIn.Fill("B1", X);
+                addIn.Fill("C1", X.Select(x => (object)(9 + 3 * (double)x)).ToArray());
+                addIn.Click("button_Navi1");
+                addIn.Save("A1:A3", "button_eq_00");
+                addIn.Save("B1:B8", "button_x_01");
+                addIn.Save("C1:C8", "button_y_02");
+                addIn.Fit_Within(60000);
+
+                Excel.Worksheet fit = addIn.Worksheet("FitData1");
+                Assert.Equal(20, addIn.Number(fit, 3, 3), 4);
+                Assert.Equal(3, addIn.Number(fit, 4, 3), 4);
+            }
+        }
+
+        [Fact]
         public void Stop_Fitting_ends_a_running_fit_without_a_report()
         {
             using (AddIn addIn = Exponential_Data())
@@ -127,13 +214,18 @@ namespace CurveFitter_ExcelAddIn.Tests
         {
             using (AddIn addIn = Exponential_Data())
             {
-                addIn.Fill("D1", "y=p1*exp(-2*p2*x1)");
-                addIn.Fill("E1", X.Select(x => (object)(30 * Math.Exp(-0.2 * (double)x))).ToArray());
+                // Two samples in each data set; the second set's x runs from 4.
+                object[] x2 = X.Select(x => (object)((double)x + 4)).ToArray();
+                addIn.Fill("D1", X.Select(x => (object)(60 * Math.Exp(-0.1 * (double)x))).ToArray());
+                addIn.Fill("E1", x2.Select(x => (object)(30 * Math.Exp(-0.2 * (double)x))).ToArray());
+                addIn.Fill("F1", x2.Select(x => (object)(60 * Math.Exp(-0.2 * (double)x))).ToArray());
+                addIn.Fill("G1", x2);
+                addIn.Fill("H1", "y=p1*exp(-2*p2*x1)");
                 Assert.False(AddIn.Find<Button>(addIn.ControlPanel, "button_DS_Add").Enabled);
                 addIn.Click("checkBox_Global");
                 addIn.Save("A1", "button_eq_00");
                 addIn.Save("B1:B8", "button_x_01");
-                addIn.Save("C1:C8", "button_y_02");
+                addIn.Save("C1:D8", "button_y_02");
                 addIn.Click("button_DS_Add");
                 addIn.Click("button_DS_Add");
                 TabControl tabs = AddIn.Find<TabControl>(addIn.ControlPanel, "nm");
@@ -142,15 +234,23 @@ namespace CurveFitter_ExcelAddIn.Tests
                 Assert.Equal(2, tabs.TabPages.Count);
                 tabs.SelectedIndex = 1;
                 AddIn.Click(tabs);
-                addIn.Save("D1", "button_eq_00");
-                addIn.Save("B1:B8", "button_x_01");
-                addIn.Save("E1:E8", "button_y_02");
+                addIn.Save("H1", "button_eq_00");
+                addIn.Save("G1:G8", "button_x_01");
+                addIn.Save("E1:F8", "button_y_02");
                 addIn.Click("button_FitStart");
 
                 Excel.Worksheet fit = addIn.Worksheet("FitData1");
-                Assert.Equal("y=p1*exp(-2*p2*x1)", fit.Cells[1, 6].Value);
+                Assert.Equal("y=p1*exp(-2*p2*x1)", fit.Cells[1, 7].Value);
                 Assert.Equal(30, addIn.Number(fit, 3, 3), 4);
                 Assert.Equal(0.1, addIn.Number(fit, 4, 3), 6);
+                Assert.Equal(60, addIn.Number(fit, 3, 4), 4);
+                // Each set's fit curve starts at its own smallest x.
+                Assert.Equal(0, addIn.Number(fit, 23, 2));
+                Assert.Equal(4, addIn.Number(fit, 23, 6));
+                // The legend keeps the four data series and none of the fit curves.
+                var inLegend = typeof(Excel.Series).GetField("InLegend", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.Equal(new[] { "=FitData1!C11:C18", "=FitData1!D11:D18", "=FitData1!G11:G18", "=FitData1!H11:H18" },
+                    fit.Shapes.Single().Chart.SeriesList.Where(s => (bool)inLegend.GetValue(s)).Select(s => (string)s.Values));
             }
         }
 

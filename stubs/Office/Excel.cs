@@ -239,8 +239,8 @@ namespace Microsoft.Office.Interop.Excel
         public dynamic get_Value(object RangeValueDataType = null) => Value_Of(Cell.Value);
 
         /// <summary>
-        /// Text starting with "=" sets a formula, and text that reads as a number is stored as
-        /// the number, as when it is typed into the cell.
+        /// Text starting with "=" sets a formula, and text that reads as a finite number is stored
+        /// as the number, as when it is typed into the cell ("Infinity" stays text).
         /// </summary>
         public void set_Value(object RangeValueDataType, object value)
         {
@@ -249,7 +249,7 @@ namespace Microsoft.Office.Interop.Excel
                 {
                     IXLCell cell = XL.Cell(r, c);
                     if (value is string s && s.StartsWith("=")) cell.FormulaA1 = s;
-                    else if (value is string t) cell.Value = double.TryParse(t, out double d) ? d : (XLCellValue)t;
+                    else if (value is string t) cell.Value = double.TryParse(t, out double d) && !double.IsInfinity(d) && !double.IsNaN(d) ? d : (XLCellValue)t;
                     else if (value is bool b) cell.Value = b;
                     else if (value == null) cell.Value = Blank.Value;
                     else cell.Value = Convert.ToDouble(value);
