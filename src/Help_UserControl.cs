@@ -218,8 +218,8 @@ namespace CurveFitter_ExcelAddIn
                     // example "CurveFitter_ExcelAddIn.RTF_Files.General_Help.rtf". A missing
                     // resource gives a null stream, which LoadFile rejects, so this ends in the
                     // message below.
-                    Stream rtf_File = _assembly.GetManifestResourceStream(embeddedFileName);
-                    c.LoadFile(rtf_File, RichTextBoxStreamType.RichText);
+                    using (Stream rtf_File = _assembly.GetManifestResourceStream(embeddedFileName))
+                        c.LoadFile(rtf_File, RichTextBoxStreamType.RichText);
                 }
                 catch (Exception )
                 {

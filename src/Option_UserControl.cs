@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 
 using Microsoft.Office.Interop.Excel;
 using Office = Microsoft.Office.Core;
@@ -598,7 +599,7 @@ namespace CurveFitter_ExcelAddIn
             Intialize_TabPage_Chart();   // tabpages for chart
 
             // mouse difinitron
-            tabControl_Chart.Click += new System.EventHandler(this.tabControl_Chart_Click);
+            tabControl_Chart.SelectedIndexChanged += new System.EventHandler(this.tabControl_Chart_Click);
 
             // combobox
             cb_Symbol.SelectedIndexChanged += new System.EventHandler(this.ComboBox_SelectedIndexChanged);
@@ -760,8 +761,8 @@ namespace CurveFitter_ExcelAddIn
         //========================
         private void tabControl_Chart_Click(object sender, System.EventArgs e)
         {
-            // The selected index is read on Click rather than on SelectedIndexChanged, so this
-            // runs when the tab strip is clicked.
+            // Runs on SelectedIndexChanged, so a tab chosen with the mouse or the keyboard moves
+            // the editors.
             sel_Series = tabControl_Chart.SelectedIndex;
             // Moves the editors into the newly selected page and loads that series' values.
             Intialize_TabPage_Chart();
@@ -804,19 +805,22 @@ namespace CurveFitter_ExcelAddIn
         private void TextBox_KeyUp(object sender, EventArgs e)
         {
             TextBox tb = (TextBox)sender;
+            short size;
+            double weight;
 
-            // 1 is marker size, 5 marker line weight and 8 fitting line weight. Text is stored as
-            // typed.
+            // 1 is marker size, 5 marker line weight and 8 fitting line weight. A size is stored
+            // only as a whole number, a weight only as a number in the user's locale, written
+            // with '.'; other text, such as an emptied box, is not stored.
             switch (tb.Name)
             {
                 case "txt_Size_Symbol":
-                    Encode_Chart_Series(1, tb.Text);
+                    if (short.TryParse(tb.Text, out size)) Encode_Chart_Series(1, tb.Text);
                     break;
                 case "txt_Weight_MLine":
-                    Encode_Chart_Series(5, tb.Text);
+                    if (double.TryParse(tb.Text, out weight)) Encode_Chart_Series(5, System.Convert.ToString(weight, CultureInfo.InvariantCulture));
                     break;
                 case "txt_Weight_Line":
-                    Encode_Chart_Series(8, tb.Text);
+                    if (double.TryParse(tb.Text, out weight)) Encode_Chart_Series(8, System.Convert.ToString(weight, CultureInfo.InvariantCulture));
                     break;
             }
         }
@@ -1011,15 +1015,20 @@ namespace CurveFitter_ExcelAddIn
                 // For row 0 and 1 the image list holds as many images as there are items. For row
                 // 2, Pic_Text has no entries, so DrawString gets null text and the try/catch
                 // swallows any failure.
-                e.Graphics.DrawImage(IML[num].Images[e.Index], e.Bounds.Left, e.Bounds.Top + 2);
+                // The image list hands out a new copy on each call, so the copy and the brush are
+                // released after drawing.
+                System.Drawing.Image image = IML[num].Images[e.Index];
+                e.Graphics.DrawImage(image, e.Bounds.Left, e.Bounds.Top + 2);
                 try
                 {
-                    e.Graphics.DrawString(Pic_Text[num, e.Index], e.Font, new SolidBrush(e.ForeColor),
-                                          e.Bounds.Left + IML[num].Images[e.Index].Width, e.Bounds.Top + 2);
+                    using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                        e.Graphics.DrawString(Pic_Text[num, e.Index], e.Font, brush,
+                                          e.Bounds.Left + image.Width, e.Bounds.Top + 2);
                 }
                 catch (Exception)
                 {
                 }
+                image.Dispose();
             }
         }
 
@@ -1164,7 +1173,7 @@ namespace CurveFitter_ExcelAddIn
                     s[i] = s[i].Substring(index + 1);
                     index = s[i].IndexOf(":");
                     sItem[i, 5] = s[i].Substring(reset, index);
-                    MarkerLineWeight[i] = System.Convert.ToDouble(sItem[i, 5]);
+                    MarkerLineWeight[i] = System.Convert.ToDouble(sItem[i, 5], CultureInfo.InvariantCulture);
 
                     // marker line style
                     s[i] = s[i].Substring(index + 1);
@@ -1182,7 +1191,7 @@ namespace CurveFitter_ExcelAddIn
                     s[i] = s[i].Substring(index + 1);
                     index = s[i].IndexOf(":");
                     sItem[i, 8] = s[i].Substring(reset, index);
-                    LineWeight[i] = System.Convert.ToDouble(sItem[i, 8]);
+                    LineWeight[i] = System.Convert.ToDouble(sItem[i, 8], CultureInfo.InvariantCulture);
 
                     // line style
                     s[i] = s[i].Substring(index + 1);
@@ -1231,7 +1240,7 @@ namespace CurveFitter_ExcelAddIn
                     MarkerLineColor[sel_Series] = get_SystemColor(sItem[sel_Series, series_Item]);
                     break;
                 case 5:
-                    MarkerLineWeight[sel_Series] = System.Convert.ToDouble(sItem[sel_Series, series_Item]);
+                    MarkerLineWeight[sel_Series] = System.Convert.ToDouble(sItem[sel_Series, series_Item], CultureInfo.InvariantCulture);
                     break;
                 case 6:
                     MarkerLineStyle[sel_Series] = get_XlLineDashStyle(sItem[sel_Series, series_Item]);
@@ -1240,7 +1249,7 @@ namespace CurveFitter_ExcelAddIn
                     LineColor[sel_Series] = get_SystemColor(sItem[sel_Series, series_Item]);
                     break;
                 case 8:
-                    LineWeight[sel_Series] = System.Convert.ToDouble(sItem[sel_Series, series_Item]);
+                    LineWeight[sel_Series] = System.Convert.ToDouble(sItem[sel_Series, series_Item], CultureInfo.InvariantCulture);
                     break;
                 case 9:
                     LineStyle[sel_Series] = get_XlLineStyle(sItem[sel_Series, series_Item]);
@@ -1433,8 +1442,8 @@ namespace CurveFitter_ExcelAddIn
             {
                 try
                 {
-                    Stream myStream1 = _assembly.GetManifestResourceStream(embeddedFileName);
-                    richTextBox1.LoadFile(myStream1, System.Windows.Forms.RichTextBoxStreamType.RichText);
+                    using (Stream myStream1 = _assembly.GetManifestResourceStream(embeddedFileName))
+                        richTextBox1.LoadFile(myStream1, System.Windows.Forms.RichTextBoxStreamType.RichText);
                 }
                 catch (Exception)
                 {

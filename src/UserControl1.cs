@@ -715,6 +715,7 @@ namespace CurveFitter_ExcelAddIn
                         // rows are reached through SelDS and Row_offset.
                         _state = state.selecting_equation;
                         sel_Button = button_DS_Add;
+                        lbl_Top_1.Text = st_DataSet;
                         button_DS_Add.Enabled = true;
                         sel_Button.BackColor = clBF;
                     }
@@ -966,7 +967,7 @@ namespace CurveFitter_ExcelAddIn
         {
             if (checkBox_Global.Checked == true)
             {
-                button_DS_Add.Enabled = true;
+                button_DS_Add.Enabled = Fitting.totDataSets < tabPage.Length;
             }
             else
             {
@@ -987,6 +988,7 @@ namespace CurveFitter_ExcelAddIn
             {
                 Fitting.Intialize_Values();
                 Initialize_Manu();
+                timer2.Enabled = false; // the rebuilt panel polls with its own timer
 
                 while (this.Controls.Count > 0)
                     foreach (Control ctrl in this.Controls)
@@ -1006,7 +1008,8 @@ namespace CurveFitter_ExcelAddIn
             if (sel_tut == -1) // Manual
             {
                 // Leaving the control panel for the start page clears the skip flag, so the start
-                // page shows on the next load.
+                // page shows on the next load, and stops its selection polling.
+                timer2.Enabled = false;
                 Properties.Settings.Default.ShowTutorial = false;
                 Properties.Settings.Default.Save();
             }
@@ -1124,6 +1127,8 @@ namespace CurveFitter_ExcelAddIn
             Add_TabContents_To_TabPage(Fitting.SelDS);
 
             tabControl.SelectedIndex = Fitting.SelDS;
+            // There are tab pages for eight data sets.
+            button_DS_Add.Enabled = Fitting.totDataSets < tabPage.Length;
 
             Update_RangeChange(Fitting.SelDS, false);
         }
@@ -1131,6 +1136,7 @@ namespace CurveFitter_ExcelAddIn
         private void btDeleteDS_Manual_Click(object sender, EventArgs e)
         {
             bool bFound = false;
+            button_DS_Add.Enabled = true;
 
             if (Fitting.SelDS > 0)
             {
@@ -1418,7 +1424,7 @@ namespace CurveFitter_ExcelAddIn
                         myStream = _assembly.GetManifestResourceStream(embeddedFileName.Substring(0,embeddedFileName.Length-4)+ "_HR.rtf");
                     else
                         myStream = _assembly.GetManifestResourceStream(embeddedFileName);
-                    rtb.LoadFile(myStream, RichTextBoxStreamType.RichText);
+                    using (myStream) rtb.LoadFile(myStream, RichTextBoxStreamType.RichText);
                 }
                 catch (System.Exception ex)
                 { MessageBox.Show("Error accessing resources!"); }

@@ -255,6 +255,20 @@ namespace CurveFitter_ExcelAddIn.Tests
         }
 
         [Fact]
+        public void Add_DataSet_stops_at_the_eighth_data_set_and_comes_back_after_a_delete()
+        {
+            using (AddIn addIn = Exponential_Data())
+            {
+                addIn.Click("checkBox_Global");
+                for (int i = 0; i < 7; i++) addIn.Click("button_DS_Add");
+                Assert.Equal(8, AddIn.Find<TabControl>(addIn.ControlPanel, "nm").TabPages.Count);
+                Assert.False(AddIn.Find<Button>(addIn.ControlPanel, "button_DS_Add").Enabled);
+                addIn.Click("button_DS_Delete ");
+                addIn.Click("button_DS_Add");
+            }
+        }
+
+        [Fact]
         public void Saved_range_labels_select_their_range_clear_forgets_them_and_radio_buttons_turn_the_direction()
         {
             using (AddIn addIn = Exponential_Data())

@@ -42,6 +42,31 @@ namespace CurveFitter_ExcelAddIn.Tests
         }
 
         [Fact]
+        public void Size_and_weight_boxes_store_only_numbers_read_in_the_users_locale()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (AddIn addIn = new AddIn())
+                {
+                    // The stored "1.0" weights read as 1 where ',' marks decimals.
+                    Assert.Equal(1.0, Option_UserControl.LineWeight[0]);
+                    Key_Up(AddIn.Find<TextBox>(addIn.Options, "txt_Size_Symbol"), "");
+                    Key_Up(AddIn.Find<TextBox>(addIn.Options, "txt_Size_Symbol"), "5,5");
+                    Key_Up(AddIn.Find<TextBox>(addIn.Options, "txt_Weight_Line"), "2,5");
+                    Assert.Equal(8, Option_UserControl.MarkerSize[0]);
+                    Assert.Equal(2.5, Option_UserControl.LineWeight[0]);
+                    Assert.Equal("0:8:0:0:0:1.0:0:0:2.5:0:", Properties.Settings.Default.ExChart_Series0);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void Chart_location_checkbox_is_saved_and_puts_the_next_chart_on_its_own_sheet()
         {
             using (AddIn addIn = new AddIn())
