@@ -35,6 +35,21 @@ namespace CurveFitter_ExcelAddIn.Tests
             addIn.Click("button_FitStart");
         }
 
+        /// <summary>Types the equation lines down A, x down B and y down C of a new workbook, saves them from the Control Panel and fits within ms.</summary>
+        static AddIn Fit(object[] equation, object[] x, object[] y, int ms)
+        {
+            AddIn addIn = new AddIn();
+            addIn.Fill("A1", equation);
+            addIn.Fill("B1", x);
+            addIn.Fill("C1", y);
+            addIn.Click("button_Navi1");
+            addIn.Save(equation.Length == 1 ? "A1" : "A1:A" + equation.Length, "button_eq_00");
+            addIn.Save("B1:B" + x.Length, "button_x_01");
+            addIn.Save("C1:C" + y.Length, "button_y_02");
+            addIn.Fit_Within(ms);
+            return addIn;
+        }
+
         [Fact]
         public void Saved_equation_x_and_y_fit_to_a_FitData_sheet_with_a_chart()
         {
@@ -78,17 +93,8 @@ namespace CurveFitter_ExcelAddIn.Tests
         [Fact]
         public void An_exact_fit_ends_with_its_report()
         {
-            using (AddIn addIn = new AddIn())
+            using (AddIn addIn = Fit(new object[] { "y=p1*x1" }, X, X.Select(x => (object)(5 * (double)x)).ToArray(), 10000))
             {
-                addIn.Fill("A1", "y=p1*x1");
-                addIn.Fill("B1", X);
-                addIn.Fill("C1", X.Select(x => (object)(5 * (double)x)).ToArray());
-                addIn.Click("button_Navi1");
-                addIn.Save("A1", "button_eq_00");
-                addIn.Save("B1:B8", "button_x_01");
-                addIn.Save("C1:C8", "button_y_02");
-                addIn.Fit_Within(10000);
-
                 Assert.Equal(5, addIn.Number(addIn.Worksheet("FitData1"), 3, 3));
             }
         }
@@ -116,19 +122,11 @@ namespace CurveFitter_ExcelAddIn.Tests
         [Fact]
         public void Parameters_whose_terms_never_meet_get_the_least_squares_values_and_SDs()
         {
-            using (AddIn addIn = new AddIn())
+            // p1 and p2, p1 and p3, p2 and p4 never act on the same point, which leaves zeros in the
+            // normal equations that the solve and the inversion for the SDs step round.
+            using (AddIn addIn = Fit(new object[] { "y=p1*MAX(0,2-x1)+p2*MAX(0,1-ABS(x1-3.5))+p3*MAX(0,1-ABS(x1-2.5))+p4*MAX(0,3-x1)" },
+                new object[] { 1.0, 2.0, 3.0, 4.0, 5.0, 6.0 }, new object[] { 12.1, 7.0, 3.4, 1.6, 0.1, -0.1 }, 30000))
             {
-                // p1 and p2, p1 and p3, p2 and p4 never act on the same point, which leaves zeros in
-                // the normal equations that the solve and the inversion for the SDs step round.
-                addIn.Fill("A1", "y=p1*MAX(0,2-x1)+p2*MAX(0,1-ABS(x1-3.5))+p3*MAX(0,1-ABS(x1-2.5))+p4*MAX(0,3-x1)");
-                addIn.Fill("B1", 1.0, 2.0, 3.0, 4.0, 5.0, 6.0);
-                addIn.Fill("C1", 12.1, 7.0, 3.4, 1.6, 0.1, -0.1);
-                addIn.Click("button_Navi1");
-                addIn.Save("A1", "button_eq_00");
-                addIn.Save("B1:B6", "button_x_01");
-                addIn.Save("C1:C6", "button_y_02");
-                addIn.Fit_Within(30000);
-
                 Excel.Worksheet fit = addIn.Worksheet("FitData1");
                 double[] p = { 1.7, 3.2, 3.6, 5.2 }, sd = { 0.360555, 0.2, 0.282843, 0.173205 };
                 for (int i = 0; i < 4; i++)
@@ -142,19 +140,10 @@ namespace CurveFitter_ExcelAddIn.Tests
         [Fact]
         public void A_Newton_Raphson_root_on_a_flat_function_feeds_an_integral()
         {
-            using (AddIn addIn = new AddIn())
+            // MAX(1-n1,0) is flat at the first guess 1, which is a root; I1 is then 0.45*n1, the left
+            // sums of t1*n1 over 0..1 in steps of 0.1.
+            using (AddIn addIn = Fit(new object[] { "y=p1*I1+p2*x1", "f=MAX(1-n1,0)", "I1=0:1:0.1:t1*n1" }, X, X.Select(x => (object)(9 + 3 * (double)x)).ToArray(), 60000))
             {
-                // MAX(1-n1,0) is flat at the first guess 1, which is a root; I1 is then 0.45*n1, the
-                // left sums of t1*n1 over 0..1 in steps of 0.1.
-                addIn.Fill("A1", "y=p1*I1+p2*x1", "f=MAX(1-n1,0)", "I1=0:1:0.1:t1*n1");
-                addIn.Fill("B1", X);
-                addIn.Fill("C1", X.Select(x => (object)(9 + 3 * (double)x)).ToArray());
-                addIn.Click("button_Navi1");
-                addIn.Save("A1:A3", "button_eq_00");
-                addIn.Save("B1:B8", "button_x_01");
-                addIn.Save("C1:C8", "button_y_02");
-                addIn.Fit_Within(60000);
-
                 Excel.Worksheet fit = addIn.Worksheet("FitData1");
                 Assert.Equal(20, addIn.Number(fit, 3, 3), 4);
                 Assert.Equal(3, addIn.Number(fit, 4, 3), 4);
