@@ -442,9 +442,7 @@ namespace CurveFitter_ExcelAddIn
                         pTemp = P[j, YSet];
                         // Forward-difference derivative. The parameter is raised by the factor
                         // 1.000000001 and restored before the next parameter, so every column sees
-                        // the other parameters at their base values. The denominator uses
-                        // ctDPRatio rather than the step itself, so that value has to match the
-                        // 1E-9 relative step.
+                        // the other parameters at their base values.
                         P[j, YSet] *= 1.000000001;
                         f1 = EquationCalculation(x, YSet, true, i);
 
@@ -456,7 +454,7 @@ namespace CurveFitter_ExcelAddIn
 
                         P[j, YSet] = pTemp;
 
-                        JC[m, j] = (f1 - f0) / (P[j, YSet] * ctDPRatio) * Math.Sqrt(Wt[x, i]);
+                        JC[m, j] = (f1 - f0) / (P[j, YSet] * 0.000000001) * Math.Sqrt(Wt[x, i]);
                     }
                     fm[m] = (f0 - Yval[x, YSet, i]) * Math.Sqrt(Wt[x, i]);
                     DisplaySS += Math.Pow(fm[m], 2);

@@ -26,9 +26,9 @@ namespace CurveFitter_ExcelAddIn
         public static double[] y1_Example_1 = { 32.9, 30, 25.6, 20.2, 13.9, 9.6, 6.9 };
         /// <summary>
         /// The narrow width of 2 keeps column C as a thin spacer between the equation zone (A:B)
-        /// and the data zone (D:E). The last two widths come from cNRRepeat rather than a literal.
+        /// and the data zone (D:E).
         /// </summary>
-        public static int[] Col_Wd_Example_1 = { 10, 18, 2, cNRRepeat, cNRRepeat };
+        public static int[] Col_Wd_Example_1 = { 10, 18, 2, 20, 20 };
         public static string[] Title_Example_1 = { "Equation", "x1 values (Time)", "y values (Activity)" };
         public static int[] Title_Row_Example_1 = { 2, 2, 2 };
         public static int[] Title_Col_Example_1 = { 1, 4, 5 };
@@ -162,21 +162,18 @@ namespace CurveFitter_ExcelAddIn
         public static string[] Title_Example_5 = { "Equation 1", "x1 (I)", "y_1(AB)", "Equation 2", "x1 (I)", "y_2(AB)",
                                             "Equation 3", "x1 (I)", "y_3(AB)", "Equation 4", "x1 (I)", "y_4(AB)" };
         /// <summary>
-        /// Blocks repeat every 11 rows: one title row plus ten data rows. The third block's row is
-        /// given by the maxYSample constant instead of a literal, so changing that constant moves
-        /// the third block's title and equation cells.
+        /// Blocks repeat every 11 rows: one title row plus ten data rows.
         /// </summary>
-        public static int[] Title_Row_Example_5 = { 2, 2, 2, 13, 13, 13, maxYSample, maxYSample, maxYSample, 35, 35, 35 };
+        public static int[] Title_Row_Example_5 = { 2, 2, 2, 13, 13, 13, 24, 24, 24, 35, 35, 35 };
         public static int[] Title_Col_Example_5 = { 1, 4, 5, 1, 4, 5, 1, 4, 5, 1, 4, 5 };
         /// <summary>
         /// The borders come in pairs per block: the equation zone, then the data zone.
         /// </summary>
         public static string[] Border_Rg_Example_5 = { "A2:B3", "D2:E12", "A13:B14", "D13:E25", "A24:B25", "D24:E34", "A35:B36", "D35:E45" };
         /// <summary>
-        /// Equation rows equal the block title rows. The third uses maxYSample for the same reason
-        /// as in Title_Row_Example_5.
+        /// Equation rows equal the block title rows.
         /// </summary>
-        public static int[] Eq_Data_Row_Example_5 = { 2, 13, maxYSample, 35 };
+        public static int[] Eq_Data_Row_Example_5 = { 2, 13, 24, 35 };
         public static int[] Eq_Data_Col_Example_5 = { 2, 2, 2, 2 };
         // y indexes should be in order
         public static int[] x_Data_Row_Example_5 = { 3, 14, 25, 36 };
@@ -218,10 +215,10 @@ namespace CurveFitter_ExcelAddIn
         public static int[] Col_Wd_Example_7 = { 10, 35, 2, 10, 10 };
         public static string[] Title_Example_7 = { "Equation 1", "x1 (I)", "y_1(AB)", "Equation 2", "x1 (I)", "y_2(AB)",
                                             "Equation 3", "x1 (I)", "y_3(AB)", "Equation 4", "x1 (I)", "y_4(AB)" };
-        public static int[] Title_Row_Example_7 = { 2, 2, 2, 13, 13, 13, maxYSample, maxYSample, maxYSample, 35, 35, 35 };
+        public static int[] Title_Row_Example_7 = { 2, 2, 2, 13, 13, 13, 24, 24, 24, 35, 35, 35 };
         public static int[] Title_Col_Example_7 = { 1, 4, 5, 1, 4, 5, 1, 4, 5, 1, 4, 5 };
         public static string[] Border_Rg_Example_7 = { "A2:B3", "D2:E12", "A13:B14", "D13:E25", "A24:B25", "D24:E34", "A35:B36", "D35:E45" };
-        public static int[] Eq_Data_Row_Example_7 = { 2, 13, maxYSample, 35 };
+        public static int[] Eq_Data_Row_Example_7 = { 2, 13, 24, 35 };
         public static int[] Eq_Data_Col_Example_7 = { 2, 2, 2, 2 };
         // y indexes should be in order
         public static int[] x_Data_Row_Example_7 = { 3, 14, 25, 36 };
@@ -265,10 +262,9 @@ namespace CurveFitter_ExcelAddIn
                                             "Equation 3", "x1 (I)", "y_3(Activity)", "Equation 4", "x1 (I)", "y_4(Activity)" ,
                                             "Equation 5", "x1 (I)", "y_5(Activity)", "Equation 6", "x1 (I)", "y_6(Activity)"};
         /// <summary>
-        /// Six blocks of three titles, giving eighteen entries. The third block again takes its row
-        /// from maxYSample.
+        /// Six blocks of three titles, giving eighteen entries.
         /// </summary>
-        public static int[] Title_Row_Example_8 = { 2, 2, 2, 13, 13, 13, maxYSample, maxYSample, maxYSample, 35, 35, 35,
+        public static int[] Title_Row_Example_8 = { 2, 2, 2, 13, 13, 13, 24, 24, 24, 35, 35, 35,
                                             46, 46, 46, 57, 57, 57 };
         public static int[] Title_Col_Example_8 = { 1, 4, 5, 1, 4, 5, 1, 4, 5, 1, 4, 5, 1, 4, 5, 1, 4, 5 };
         /// <summary>
@@ -276,7 +272,7 @@ namespace CurveFitter_ExcelAddIn
         /// </summary>
         public static string[] Border_Rg_Example_8 = { "A2:B3", "D2:E12", "A13:B14", "D13:E25", "A24:B25", "D24:E34", "A35:B36", "D35:E45" ,
                                                         "A46:B47", "D46:E56", "A57:B58", "D57:E67" };
-        public static int[] Eq_Data_Row_Example_8 = { 2, 13, maxYSample, 35, 46, 57 };
+        public static int[] Eq_Data_Row_Example_8 = { 2, 13, 24, 35, 46, 57 };
         public static int[] Eq_Data_Col_Example_8 = { 2, 2, 2, 2, 2, 2 };
         // y indexes should be in order
         public static int[] x_Data_Row_Example_8 = { 3, 14, 25, 36, 47, 58 };

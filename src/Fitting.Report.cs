@@ -73,8 +73,7 @@ namespace CurveFitter_ExcelAddIn
 
 
                 ExSheet.get_Range(ExSheet.Cells[1, RESL_Temp], ExSheet.Cells[1, RESL_Temp]).EntireColumn.ColumnWidth = 15;
-                // The row height is set from NofLinePnts, the number of fit-curve rows.
-                ExSheet.get_Range(ExSheet.Cells[1, RESL_Temp], ExSheet.Cells[1, RESL_Temp]).RowHeight = NofLinePnts;
+                ExSheet.get_Range(ExSheet.Cells[1, RESL_Temp], ExSheet.Cells[1, RESL_Temp]).RowHeight = 50;
                 ExSheet.get_Range(ExSheet.Cells[1, RESL_Temp], ExSheet.Cells[1, RESL_Temp]).WrapText = true;
 
                 ExSheet.get_Range(ExSheet.Cells[1, RESL_Temp + 1], ExSheet.Cells[1, RESL_Temp + 1]).EntireColumn.ColumnWidth = 10;
