@@ -132,29 +132,29 @@ namespace CurveFitter_ExcelAddIn
         private static readonly int[] cBt_Reset = new int[] { 300, 10, 180, 30 };    // button ( reset to the defulat)
 
         // elements of inner tab
-        private static readonly int[] cLbl_Symbol = new int[] { 50, 30, 250, 30 };   // label ( symbol)
-        private static readonly int[] cLbl_Size_Symbol = new int[] { 50, 60, 100, 30 };   // label ( symbol size)
-        private static readonly int[] cChk_Fill = new int[] { 50, 105, 250, 30 };    // check box ( symbol fill color - ON OFF)
+        private static readonly int[] cLbl_Symbol = new int[] { lbl_Lt, _Top, lbl_Wd, 30 };   // label ( symbol)
+        private static readonly int[] cLbl_Size_Symbol = new int[] { lbl_Lt, 60, 100, 30 };   // label ( symbol size)
+        private static readonly int[] cChk_Fill = new int[] { lbl_Lt, 105, Chk_Wd, 30 };    // check box ( symbol fill color - ON OFF)
 
-        private static readonly int[] cLbl_Color_Fill = new int[] { 50, 135, 250, 30 };   // label ( color for the symbol fill)
-        private static readonly int[] cLbl_Color_MLine = new int[] { 50, 180, 250, 30 };   // label ( marker line color)
-        private static readonly int[] cLbl_Weight_MLine = new int[] { 50, 210, 250, 30 };   // label ( marker line weight)
-        private static readonly int[] cLbl_Style_MLine = new int[] { 50, 240, 250, 30 };   // label ( marker line style)
+        private static readonly int[] cLbl_Color_Fill = new int[] { lbl_Lt, 135, lbl_Wd, 30 };   // label ( color for the symbol fill)
+        private static readonly int[] cLbl_Color_MLine = new int[] { lbl_Lt, 180, lbl_Wd, 30 };   // label ( marker line color)
+        private static readonly int[] cLbl_Weight_MLine = new int[] { lbl_Lt, 210, lbl_Wd, 30 };   // label ( marker line weight)
+        private static readonly int[] cLbl_Style_MLine = new int[] { lbl_Lt, 240, lbl_Wd, 30 };   // label ( marker line style)
 
-        private static readonly int[] cLbl_Color_Line = new int[] { 50, 225, 250, 30 };   // label ( color for the fitting line)
-        private static readonly int[] cLbl_Weight_Line = new int[] { 50, 255, 250, 30 };   // label ( line weight)
-        private static readonly int[] cLbl_Style_Line = new int[] { 50, 285, 250, 30 };   // label ( line style)
+        private static readonly int[] cLbl_Color_Line = new int[] { lbl_Lt, 225, lbl_Wd, 30 };   // label ( color for the fitting line)
+        private static readonly int[] cLbl_Weight_Line = new int[] { lbl_Lt, 255, lbl_Wd, 30 };   // label ( line weight)
+        private static readonly int[] cLbl_Style_Line = new int[] { lbl_Lt, 285, lbl_Wd, 30 };   // label ( line style)
 
-        private static readonly int[] cCb_Symbol = new int[] { 320,  30, 100, 40 };   // combo box (symbol - circle, square, triangle and diamond)
-        private static readonly int[] cTxt_Size_Symbol = new int[] { 320,  60, 100, 30 };   // text box ( symbol size)
-        private static readonly int[] cCb_Color_Fill = new int[] { 320, 135, 100, 40 };   // combo box ( color of the symbol fill)
-        private static readonly int[] cCb_Color_MLine = new int[] { 320, 180, 100, 40 };   // combo box ( color of the symbol line)
-        private static readonly int[] cTxt_Weight_MLine = new int[] { 320, 210, 100, 30 };   // text box ( marker line weight)
-        private static readonly int[] cCb_Style_MLine = new int[] { 320, 240, 100, 40 };   // combo box ( symbol line line style)
+        private static readonly int[] cCb_Symbol = new int[] { data_Lt, _Top, Cb_Wd, Cb_Ht };   // combo box (symbol - circle, square, triangle and diamond)
+        private static readonly int[] cTxt_Size_Symbol = new int[] { data_Lt, 60, Item_Wd, Item_Ht };   // text box ( symbol size)
+        private static readonly int[] cCb_Color_Fill = new int[] { data_Lt, 135, Cb_Wd, Cb_Ht };   // combo box ( color of the symbol fill)
+        private static readonly int[] cCb_Color_MLine = new int[] { data_Lt, 180, Cb_Wd, Cb_Ht };   // combo box ( color of the symbol line)
+        private static readonly int[] cTxt_Weight_MLine = new int[] { data_Lt, 210, Item_Wd, Item_Ht };   // text box ( marker line weight)
+        private static readonly int[] cCb_Style_MLine = new int[] { data_Lt, 240, Cb_Wd, Cb_Ht };   // combo box ( symbol line line style)
 
-        private static readonly int[] cCb_Color_Line = new int[] { 320, 225, 100, 40 };   // combo box ( color of the fitting line)
-        private static readonly int[] cTxt_Weight_Line = new int[] { 320, 255, 100, 30 };   // text box ( line weight)
-        private static readonly int[] cCb_Style_Line = new int[] { 320, 285, 100, 40 };   // combo box ( line line style)
+        private static readonly int[] cCb_Color_Line = new int[] { data_Lt, 225, Cb_Wd, Cb_Ht };   // combo box ( color of the fitting line)
+        private static readonly int[] cTxt_Weight_Line = new int[] { data_Lt, 255, Item_Wd, Item_Ht };   // text box ( line weight)
+        private static readonly int[] cCb_Style_Line = new int[] { data_Lt, 285, Cb_Wd, Cb_Ht };   // combo box ( line line style)
         #endregion : Option
 
         #region : Option - Window Position at Start-up
@@ -361,9 +361,9 @@ namespace CurveFitter_ExcelAddIn
                 IML[cnt] = new ImageList();
             }
             // picture elements
-            IML[0].ImageSize = new System.Drawing.Size(_Top_Inc_Offset, _Top_Inc_Offset);
-            IML[1].ImageSize = new System.Drawing.Size(_Top_Inc_Offset, _Top_Inc_Offset);
-            IML[2].ImageSize = new System.Drawing.Size(100, _Top_Inc_Offset);
+            IML[0].ImageSize = new System.Drawing.Size(15, 15);
+            IML[1].ImageSize = new System.Drawing.Size(15, 15);
+            IML[2].ImageSize = new System.Drawing.Size(100, 15);
 
             // number of control elements = items
             tot_Items[0] = tot_Shapes;
@@ -633,7 +633,7 @@ namespace CurveFitter_ExcelAddIn
                                       new Font("Tahoma", 14, FontStyle.Regular), // font
                                       Color.DarkBlue, Color.White,  // fore and back
                                       alML_C,                          // alignment
-                                      totChartDataItem, lbl_Lt, lbl_WP_Wd + 200, Cb_Ht // location
+                                      10, 50, lbl_WP_Wd + 200, 40 // location
                                       );
 
 
