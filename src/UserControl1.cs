@@ -21,9 +21,9 @@ namespace CurveFitter_ExcelAddIn
         /// Slots 0..4 hold the equation, x, y, label and weight, in state enum order. The same
         /// controls are shared by every data set tab.
         /// </summary>
-        Button[] btSaveData = new Button[5];
-        PictureBox[] picSaved = new PictureBox[5];
-        Label[] lblRange = new Label[5];
+        Button[] btSaveData = new Button[Fitting.ctotItems];
+        PictureBox[] picSaved = new PictureBox[Fitting.ctotItems];
+        Label[] lblRange = new Label[Fitting.ctotItems];
         Label lbl_Top_1, lbl_Top_2, lbl_Range_Main;
         Label lbl_TableTiTle_Range, lbl_TableTiTle_Saved;
 
@@ -107,10 +107,10 @@ namespace CurveFitter_ExcelAddIn
         /// The first index is the tutorial (only rows 0..5 are filled) and the second is the field
         /// in state order.
         /// </summary>
-        int[,] Sel_Row1 = new int[9, 5];
-        int[,] Sel_Col1 = new int[9, 5];
-        int[,] Sel_Row2 = new int[9, 5];
-        int[,] Sel_Col2 = new int[9, 5];
+        int[,] Sel_Row1 = new int[Fitting.ctotTutPlusExamples, Fitting.ctotItems];
+        int[,] Sel_Col1 = new int[Fitting.ctotTutPlusExamples, Fitting.ctotItems];
+        int[,] Sel_Row2 = new int[Fitting.ctotTutPlusExamples, Fitting.ctotItems];
+        int[,] Sel_Col2 = new int[Fitting.ctotTutPlusExamples, Fitting.ctotItems];
 
         float dpi_x = 96.0f;
         public int[] ftsize = new int[200];
@@ -279,7 +279,7 @@ namespace CurveFitter_ExcelAddIn
                 graphics.Dispose();
             }
 
-            for (i=1; i<cStartPage_Bt_Wd0; i++)
+            for (i=1; i<ftsize.Length; i++)
             {
                 // Font sizes are scaled by 96/DPI so text keeps the same pixel size on high-DPI
                 // screens. At 144 DPI, ftsize[12] = 12*96/144 = 8, and ftsize[10] = 6.67, which
@@ -302,7 +302,7 @@ namespace CurveFitter_ExcelAddIn
                 Sel_Col1[0, i] = Col1_tut1[i];
                 Sel_Row2[0, i] = Row2_tut1[i];
                 Sel_Col2[0, i] = Col2_tut1[i];
-            } while (++i < 5);
+            } while (++i < Fitting.ctotItems);
 
 
             i = 0;  do
@@ -311,7 +311,7 @@ namespace CurveFitter_ExcelAddIn
                 Sel_Col1[1, i] = Col1_tut2[i];
                 Sel_Row2[1, i] = Row2_tut2[i];
                 Sel_Col2[1, i] = Col2_tut2[i];
-            } while (++i < 5);
+            } while (++i < Fitting.ctotItems);
 
             i = 0;  do
             {
@@ -319,7 +319,7 @@ namespace CurveFitter_ExcelAddIn
                 Sel_Col1[2, i] = Col1_tut3[i];
                 Sel_Row2[2, i] = Row2_tut3[i];
                 Sel_Col2[2, i] = Col2_tut3[i];
-            } while (++i < 5);
+            } while (++i < Fitting.ctotItems);
 
             i = 0;  do
             {
@@ -327,7 +327,7 @@ namespace CurveFitter_ExcelAddIn
                 Sel_Col1[3, i] = Col1_tut4[i];
                 Sel_Row2[3, i] = Row2_tut4[i];
                 Sel_Col2[3, i] = Col2_tut4[i];
-            } while (++i < 5);
+            } while (++i < Fitting.ctotItems);
 
             i = 0;  do
             {
@@ -335,7 +335,7 @@ namespace CurveFitter_ExcelAddIn
                 Sel_Col1[4, i] = Col1_tut5[i];
                 Sel_Row2[4, i] = Row2_tut5[i];
                 Sel_Col2[4, i] = Col2_tut5[i];
-            } while (++i < 5);
+            } while (++i < Fitting.ctotItems);
 
             i = 0;  do
             {
@@ -343,7 +343,7 @@ namespace CurveFitter_ExcelAddIn
                 Sel_Col1[5, i] = Col1_tut6[i];
                 Sel_Row2[5, i] = Row2_tut6[i];
                 Sel_Col2[5, i] = Col2_tut6[i];
-            } while (++i < 5);
+            } while (++i < Fitting.ctotItems);
         }
 
         public void set_Start_Page() 
@@ -372,9 +372,9 @@ namespace CurveFitter_ExcelAddIn
             button_Navi6.Enabled = true;
             button_Navi7.Enabled = true;
 
-            RichTextBox1 = set_RichTextBox("RichTextBox1", "", 0, 0, cCtrlButton_Top, (int)340, true, "CurveFitter_ExcelAddIn.RTF_Files.Start_Page.rtf");
+            RichTextBox1 = set_RichTextBox("RichTextBox1", "", 0, 0, 500, 340, true, "CurveFitter_ExcelAddIn.RTF_Files.Start_Page.rtf");
        
-            checkBox1 = set_checkBox("checkBox1", "Do not show this next time and go to Control Panel.", new Font("Tahoma", ftsize[11]), Color.Black, Color.White, 50, cRadio_Wd, (int)400, 30);
+            checkBox1 = set_checkBox("checkBox1", "Do not show this next time and go to Control Panel.", new Font("Tahoma", ftsize[11]), Color.Black, Color.White, 50, 350, 400, 30);
             checkBox1.Click += new EventHandler(checkBox1_Click);
             // The checkbox mirrors the stored flag: checked means the start page is skipped next
             // time.
@@ -445,15 +445,15 @@ namespace CurveFitter_ExcelAddIn
 
         private void set_Page_Tutorial_Home()
         {
-            button_Navi1 = set_Button("button_Navi1", "Start Page", new Font("Tahoma", ftsize[12]), (int)50, cCtrlButton_Top, (int)100, (int)40);
-            button_Navi2 = set_Button("button_Navi2", "Next", new Font("Tahoma", ftsize[12]), (int)155, cCtrlButton_Top, (int)100, (int)40);
+            button_Navi1 = set_Button("button_Navi1", "Start Page", new Font("Tahoma", ftsize[12]), cCtrlButton_Left, cCtrlButton_Top, 100, 40);
+            button_Navi2 = set_Button("button_Navi2", "Next", new Font("Tahoma", ftsize[12]), 155, cCtrlButton_Top, 100, 40);
 
             button_Navi1.Click += new EventHandler(Start_Page_Click);
             button_Navi2.Click += new EventHandler(Next_tut_Click);
             button_Navi1.Enabled = true;
             button_Navi2.Enabled = true;
 
-            RichTextBox1 = set_RichTextBox("RichTextBox1", "", 0, 0, cCtrlButton_Top, cTab_Wd, true,  
+            RichTextBox1 = set_RichTextBox("RichTextBox1", "", 0, 0, 500, 490, true,  
                 "CurveFitter_ExcelAddIn.RTF_Files." + tut_RTFfile_Name[sel_tut]);
 
             this.BackColor = Color.White;
@@ -477,12 +477,12 @@ namespace CurveFitter_ExcelAddIn
         {
             Initialize_Fitting_Control();
 
-            button_Navi1 = set_Button("button_Navi1", "Start Page", new Font("Tahoma", ftsize[12]), (int)50, (int)450, (int)120, (int)40);
+            button_Navi1 = set_Button("button_Navi1", "Start Page", new Font("Tahoma", ftsize[12]), cCtrlButton_Left, 450, 120, 40);
             button_Navi1.Click += new EventHandler(Start_Page_Click);
             button_Navi1.Enabled = true;
 
             int i;
-            for (i=0; i<5; i++)
+            for (i=0; i<Fitting.ctotItems; i++)
                 btSaveData[i].Click += new EventHandler(btSelction_Tut_Click);
 
             button_FitStart.Click += new EventHandler(btFitStart_Tut_Click);
@@ -614,7 +614,7 @@ namespace CurveFitter_ExcelAddIn
                 else
                 {
                     lbl_Range_Main.Text = st_Cur_CellRange + Fitting.RangeText;
-                    for (i =0; i<5; i++)
+                    for (i =0; i<Fitting.ctotItems; i++)
                     {
                         btSaveData[i].Enabled = false;
                         btSaveData[i].BackColor = clBF;
@@ -671,7 +671,7 @@ namespace CurveFitter_ExcelAddIn
             if (Fitting.Evaluate_selection(b.Name, true))
             {
                 int i;
-                for (i=0; i<5; i++)
+                for (i=0; i<Fitting.ctotItems; i++)
                 {
                     btSaveData[i].BackColor = clBF;
                     btSaveData[i].Enabled = false;
@@ -798,11 +798,11 @@ namespace CurveFitter_ExcelAddIn
 
         private void set_Page_Tutorial_End()
         {
-            button_Navi1 = set_Button("button_Navi1", "Start Page", new Font("Tahoma", ftsize[12]), (int)50, cCtrlButton_Top, (int)120, (int)40);
+            button_Navi1 = set_Button("button_Navi1", "Start Page", new Font("Tahoma", ftsize[12]), cCtrlButton_Left, cCtrlButton_Top, 120, 40);
             button_Navi1.Click += new EventHandler(Start_Page_Click);
             button_Navi1.Enabled = true;
 
-            RichTextBox1 = set_RichTextBox("RichTextBox1", "", 0, 0, cCtrlButton_Top, cTab_Wd, true,
+            RichTextBox1 = set_RichTextBox("RichTextBox1", "", 0, 0, 500, 490, true,
                 "CurveFitter_ExcelAddIn.RTF_Files." + tut_End_RTFfile_Name[sel_tut]);
 
             this.BackColor = Color.White;
@@ -820,14 +820,14 @@ namespace CurveFitter_ExcelAddIn
             button_FitStart.Click += new EventHandler(btFitStart_Manual_Click);
 
             int i;
-            for (i = 0; i < 5; i++)
+            for (i = 0; i < Fitting.ctotItems; i++)
                 btSaveData[i].Click += new EventHandler(btSelction_Manual_Click);
 
             checkBox_Global.Click += new EventHandler(btCheckBox_Global_Manual_Click);
             button_DS_Add.Click += new EventHandler(btAddDS_Manual_Click);
             button_DS_Delete.Click += new EventHandler(btDeleteDS_Manual_Click);
 
-            button_Navi1 = set_Button("button_Navi1", "Start Page", new Font("Tahoma", ftsize[12]), (int)50, (int)450, (int)100, (int)40);
+            button_Navi1 = set_Button("button_Navi1", "Start Page", new Font("Tahoma", ftsize[12]), cCtrlButton_Left, 450, 100, 40);
             button_Navi1.Click += new EventHandler(Start_Page_Click);
 
             statusStrip1.Visible = true;
@@ -862,7 +862,7 @@ namespace CurveFitter_ExcelAddIn
             SelDS_DisplayNum = 0;
 
             int i;
-            for (i = 0; i < 5; i++)
+            for (i = 0; i < Fitting.ctotItems; i++)
             {
                 btSaveData[i].Enabled = false;
                 btSaveData[i].BackColor = clBF;
@@ -881,7 +881,7 @@ namespace CurveFitter_ExcelAddIn
             if (Fitting.Evaluate_selection(b.Name, true))
             {
                 int i;
-                for (i = 0; i < 5; i++)
+                for (i = 0; i < Fitting.ctotItems; i++)
                 {
                     btSaveData[i].Enabled = false;
                     btSaveData[i].BackColor = clBF;
@@ -944,7 +944,7 @@ namespace CurveFitter_ExcelAddIn
             {
                 lbl_Range_Main.Text = st_Cur_CellRange + Fitting.RangeText;
 
-                for (i = 0; i < 5; i++)
+                for (i = 0; i < Fitting.ctotItems; i++)
                 {
                     if (Fitting.Evaluate_selection(btSaveData[i].Name, false))
                     {
@@ -1060,7 +1060,7 @@ namespace CurveFitter_ExcelAddIn
             int i;
             StringBuilder rg_full = new StringBuilder("");
 
-            for (i=0; i<5; i++)
+            for (i=0; i<Fitting.ctotItems; i++)
             {
                 if (Fitting.bRgText_Saved[i, _DS] == true)
                 {
@@ -1197,13 +1197,13 @@ namespace CurveFitter_ExcelAddIn
             tabPage[nPage].Controls.Add(lbl_TableTiTle_Saved);
 
             int i;
-            for (i=0; i<5; i++)
+            for (i=0; i<Fitting.ctotItems; i++)
                 tabPage[nPage].Controls.Add(btSaveData[i]);
 
-            for (i=0; i<5; i++)
+            for (i=0; i<Fitting.ctotItems; i++)
                 tabPage[nPage].Controls.Add(lblRange[i]);
 
-            for (i=0; i<5; i++)
+            for (i=0; i<Fitting.ctotItems; i++)
                 tabPage[nPage].Controls.Add(picSaved[i]);
         }
         
@@ -1216,7 +1216,7 @@ namespace CurveFitter_ExcelAddIn
 
             lbl_Top_1 = set_label("lbl_Top_1", st_Cell, new Font("Tahoma", ftsize[11]), Color.Red, Color.White, alML, cTitle1_Lt, cTitle1Tp, cTitle1_Wd, cTitle1_Ht);
             lbl_Top_2 = set_label("lbl_Top_2", st_min_requirement, new Font("Tahoma", ftsize[11]), Color.Blue, Color.White, alML, cTitle2_Lt, cTitle2Tp, cTitle2_Wd, cTitle2_Ht);
-            button_Help = set_Button("button_Help", "Help", new Font("Tahoma", ftsize[11]), (int)410, cHelp_Tp, (int)60, (int)30);
+            button_Help = set_Button("button_Help", "Help", new Font("Tahoma", ftsize[11]), cTitle2_Hlp_Lt, cHelp_Tp, cTitle2_Hlp_Wd, cTitle2_Hlp_Ht);
             button_Help.Enabled = true;
             button_Help.Click += new EventHandler(Help_Click);
 
@@ -1225,12 +1225,12 @@ namespace CurveFitter_ExcelAddIn
 
             button_DS_Add = set_Button("button_DS_Add", "Add DataSet", new Font("Tahoma", ftsize[10]), cDataSet_Bt1_St, cDataSet_Top, cDataSet_Bt1_Wd, cDataSet_Bt1_Ht);
             button_DS_Delete = set_Button("button_DS_Delete ", "Delete DataSet", new Font("Tahoma", ftsize[10]), cDataSet_Bt2_St, cDataSet_Top, cDataSet_Bt2_Wd, cDataSet_Bt2_Ht);
-            button_Clear_rg = set_Button("button_Clear_rg", "Clear Saved Range Values", new Font("Tahoma", ftsize[10]), cClear_rg_Lt, cDataSet_Top, cClear_rg_Wd, cDataSet_Bt2_Ht);
+            button_Clear_rg = set_Button("button_Clear_rg", "Clear Saved Range Values", new Font("Tahoma", ftsize[10]), cClear_rg_Lt, cDataSet_Top, cClear_rg_Wd, cClear_rg_Ht);
             button_Clear_rg.Enabled = false;
 
-            lbl_Range_Main = set_label("lbl_Range_Main", st_Cur_CellRange, new Font("Tahoma", ftsize[10]), Color.Blue, clGIC, alML, 5, 10, 150, cTableTitle2_Ht);
-            lbl_TableTiTle_Range = set_label("lbl_TableTiTle_Range", "Cell Range", new Font("Tahoma", ftsize[10]), Color.Black, clGIC, alMC, 160, cTableTitleTp, cTableTitle2_Wd, cTableTitle2_Ht);
-            lbl_TableTiTle_Saved = set_label("lbl_TableTiTle_Saved", "Saved", new Font("Tahoma", ftsize[10]), Color.Black, clGIC, alML, 440, cTableTitleTp, cTableTitle3_Wd, cTableTitle3_Ht);
+            lbl_Range_Main = set_label("lbl_Range_Main", st_Cur_CellRange, new Font("Tahoma", ftsize[10]), Color.Blue, clGIC, alML, cTableTitle1_Lt, cTableTitleTp, cTableTitle1_Wd, cTableTitle1_Ht);
+            lbl_TableTiTle_Range = set_label("lbl_TableTiTle_Range", "Cell Range", new Font("Tahoma", ftsize[10]), Color.Black, clGIC, alMC, cTableTitle2_Lt, cTableTitleTp, cTableTitle2_Wd, cTableTitle2_Ht);
+            lbl_TableTiTle_Saved = set_label("lbl_TableTiTle_Saved", "Saved", new Font("Tahoma", ftsize[10]), Color.Black, clGIC, alML, cTableTitle3_Lt, cTableTitleTp, cTableTitle3_Wd, cTableTitle3_Ht);
 
             btSaveData[0] = set_Button("button_eq_00", "Save Equation", new Font("Tahoma", ftsize[10]), cGetDataBt_Lt, cGetDataTp, cGetDataBt_Wd, cGetDataBt_Ht);
             btSaveData[1] = set_Button("button_x_01", "Save x Data Values", new Font("Tahoma", ftsize[10]), cGetDataBt_Lt, cGetDataTp + cGetDataInterval * 1, cGetDataBt_Wd, cGetDataBt_Ht);
@@ -1245,7 +1245,7 @@ namespace CurveFitter_ExcelAddIn
             lblRange[4] = set_label("lblRange_Weight_04", "", new Font("Tahoma", ftsize[10]), Color.Black, Color.WhiteSmoke, alML, cGetDataLbl_Lt, cGetDataTp + cGetDataInterval * 4, cGetDataLbl_Wd, cGetDataLbl_Ht);
 
             int i;
-            for (i=0; i<5; i++)
+            for (i=0; i<Fitting.ctotItems; i++)
                 lblRange[i].Click += new EventHandler(lblRange_Click);
 
             try
@@ -1264,7 +1264,7 @@ namespace CurveFitter_ExcelAddIn
                 MessageBox.Show("Error accessing resources!");
             }
             
-            for (i=0; i<5; i++)
+            for (i=0; i<Fitting.ctotItems; i++)
                 picSaved[i].Visible = false;
 
             tabControl = set_TabControl("tabControl", 1, cTab_Lt, cTab_Tp, cTab_Wd, cTab_Ht);
