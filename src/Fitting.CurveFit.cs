@@ -464,9 +464,9 @@ namespace CurveFitter_ExcelAddIn
             }
 
             // Only an 8x8 block is cleared, so this assumes at most 8 parameters.
-            for (i = 0; i < 8; i++)
+            for (i = 0; i < maxParameter; i++)
             {
-                for (k = 0; k < 8; k++)
+                for (k = 0; k < maxParameter; k++)
                 {
                     ATA[i, k] = 0;
                 }

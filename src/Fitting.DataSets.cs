@@ -63,7 +63,7 @@ namespace CurveFitter_ExcelAddIn
 
                 // Five range-text slots are kept per data set, matching the first dimension
                 // allocated in Intialize_Values.
-                for (i = 0; i < 5; i++)
+                for (i = 0; i < ctotItems; i++)
                 {
                     bRgText_Saved[i, j] = bRgText_Saved[i, j + 1];
                     RgText_Saved[i, j] = RgText_Saved[i, j + 1];
@@ -73,7 +73,7 @@ namespace CurveFitter_ExcelAddIn
 
                 for (int k = 0; k < totSamples; k++)
                 {
-                    for (i = 0; i < 5; i++)
+                    for (i = 0; i < ctotItems; i++)
                     {
                         RgText_Each_Saved[i, j, k] = RgText_Each_Saved[i, j + 1, k];
                     }
@@ -115,7 +115,7 @@ namespace CurveFitter_ExcelAddIn
                 YSample[j1, k] = "";
             }
 
-            for (i = 0; i < 5; i++)
+            for (i = 0; i < ctotItems; i++)
             {
                 bRgText_Saved[i, j1] = false;
                 RgText_Saved[i, j1] = "";
@@ -125,7 +125,7 @@ namespace CurveFitter_ExcelAddIn
 
             for (int k = 0; k < totSamples; k++)
             {
-                for (i = 0; i < 5; i++)
+                for (i = 0; i < ctotItems; i++)
                 {
                     RgText_Each_Saved[i, j1, k] = "";
                 }
@@ -148,33 +148,33 @@ namespace CurveFitter_ExcelAddIn
             for (int k = 0; k < maxYSample; k++)
             {
                 // Starts the first 8 parameters of every sample at 1.
-                for (int i = 0; i < 8; i++) P[i, k] = 1;
+                for (int i = 0; i < maxParameter; i++) P[i, k] = 1;
             }
 
-            RgText_Sheet_Saved = new string[5, 10];
-            RgText_Book_Saved = new string[5, 10];
-            bRgText_Saved = new bool[5, 10];
-            RgText_Saved = new string[5, 10];
-            RgText_Each_Saved = new string[5, 10, maxYSample];
+            RgText_Sheet_Saved = new string[ctotItems, maxGlobalSet];
+            RgText_Book_Saved = new string[ctotItems, maxGlobalSet];
+            bRgText_Saved = new bool[ctotItems, maxGlobalSet];
+            RgText_Saved = new string[ctotItems, maxGlobalSet];
+            RgText_Each_Saved = new string[ctotItems, maxGlobalSet, maxYSample];
 
-            totNREq = new int[10];
-            totIntegralEq = new int[10];
-            totDpts = new int[10];
+            totNREq = new int[maxGlobalSet];
+            totIntegralEq = new int[maxGlobalSet];
+            totDpts = new int[maxGlobalSet];
 
-            Eq = new string[10];
-            NREq = new string[10];
+            Eq = new string[maxGlobalSet];
+            NREq = new string[maxGlobalSet];
 
-            IntegralEq = new string[10, 9];
-            Wt = new double[10, 1000];
-            Xval = new double[10, 1000];
-            Yval = new double[10, maxYSample, 1000];
-            YSample = new string[10, maxYSample];
+            IntegralEq = new string[maxGlobalSet, maxIntegralEq];
+            Wt = new double[maxGlobalSet, maxDataPnts];
+            Xval = new double[maxGlobalSet, maxDataPnts];
+            Yval = new double[maxGlobalSet, maxYSample, maxDataPnts];
+            YSample = new string[maxGlobalSet, maxYSample];
 
-            Done_Eq = new bool[10];
-            Done_NREq = new bool[10];
-            Done_IntegralEq = new bool[10, 9];
-            Done_Xval = new bool[10];
-            Done_Yval = new bool[10, maxYSample];
+            Done_Eq = new bool[maxGlobalSet];
+            Done_NREq = new bool[maxGlobalSet];
+            Done_IntegralEq = new bool[maxGlobalSet, maxIntegralEq];
+            Done_Xval = new bool[maxGlobalSet];
+            Done_Yval = new bool[maxGlobalSet, maxYSample];
         }
 
         #endregion
@@ -192,7 +192,7 @@ namespace CurveFitter_ExcelAddIn
             int i, j;
             double sum, pt;
 
-            double[,,] Ycal = new double[totDataSets, 1000, totSamples];
+            double[,,] Ycal = new double[totDataSets, maxDataPnts, totSamples];
 
 
             sum = 0;

@@ -22,18 +22,18 @@ namespace CurveFitter_ExcelAddIn
             bool bComplete;
             bool bRepeat = false;
             bool[] bFinalizeXval = new bool[totDataSets];
-            bool[,] bRefreshIntegral = new bool[totDataSets, 9];
+            bool[,] bRefreshIntegral = new bool[totDataSets, maxIntegralEq];
             string eqString_NR = "";
-            string[] _eqString = new string[9];
-            double[,] integralTrapzCounter = new double[totDataSets, 9];
-            double[,] IntegralX = new double[totDataSets, 9];
-            int[] totIntegralRelEq = new int[9];
-            bool[] bIntegralRel = new bool[9];
-            int[,] IntegralRel = new int[9, 10];
-            string[,] _rg0 = new string[totDataSets, 9];
-            string[,] _rg1 = new string[totDataSets, 9];
+            string[] _eqString = new string[maxIntegralEq];
+            double[,] integralTrapzCounter = new double[totDataSets, maxIntegralEq];
+            double[,] IntegralX = new double[totDataSets, maxIntegralEq];
+            int[] totIntegralRelEq = new int[maxIntegralEq];
+            bool[] bIntegralRel = new bool[maxIntegralEq];
+            int[,] IntegralRel = new int[maxIntegralEq, 10];
+            string[,] _rg0 = new string[totDataSets, maxIntegralEq];
+            string[,] _rg1 = new string[totDataSets, maxIntegralEq];
             string sumString = "";
-            string[] eqString_NR_Sum = new string[9];
+            string[] eqString_NR_Sum = new string[maxIntegralEq];
 
             // The first two characters of the stored equation are dropped before substitution.
             eqString = Eq[k].Substring(2); //String to store equation

@@ -290,25 +290,25 @@ namespace CurveFitter_ExcelAddIn
         /// The first index selects the example sheet, 0 to 8. The second index allows up to eight
         /// data sets per sheet, which covers example 8's six.
         /// </summary>
-        public static int[,] DataPnts_Example = new int[9, 8];        // total datapoints
-        public static int[,] Col_Wd_Example = new int[9, cMaxCnt];               // Column widths of different zones
-        public static string[,] Title_Example = new string[9, cMaxCnt];          // Title names of datasets
-        public static int[,] Title_Row_Example = new int[9, cMaxCnt];
-        public static int[,] Title_Col_Example = new int[9, cMaxCnt];
-        public static string[,] Border_Rg_Example = new string[9, cMaxCnt];
-        public static int[,] Eq_Data_Row_Example = new int[9, cMaxCnt];          // Row location of equation
-        public static int[,] Eq_Data_Col_Example = new int[9, cMaxCnt];          // Col location of equation
-        public static int[,] x_Data_Row_Example = new int[9, cMaxCnt];           // Row location of x data
-        public static int[,] x_Data_Col_Example = new int[9, cMaxCnt];           // Col location of x data
-        public static int[,] y_Data_Row_Example = new int[9, cMaxCnt];           // Row location of y data
-        public static int[,] y_Data_Col_Example = new int[9, cMaxCnt];           // Col location of y data
+        public static int[,] DataPnts_Example = new int[ctotTutPlusExamples, 8];        // total datapoints
+        public static int[,] Col_Wd_Example = new int[ctotTutPlusExamples, cMaxCnt];               // Column widths of different zones
+        public static string[,] Title_Example = new string[ctotTutPlusExamples, cMaxCnt];          // Title names of datasets
+        public static int[,] Title_Row_Example = new int[ctotTutPlusExamples, cMaxCnt];
+        public static int[,] Title_Col_Example = new int[ctotTutPlusExamples, cMaxCnt];
+        public static string[,] Border_Rg_Example = new string[ctotTutPlusExamples, cMaxCnt];
+        public static int[,] Eq_Data_Row_Example = new int[ctotTutPlusExamples, cMaxCnt];          // Row location of equation
+        public static int[,] Eq_Data_Col_Example = new int[ctotTutPlusExamples, cMaxCnt];          // Col location of equation
+        public static int[,] x_Data_Row_Example = new int[ctotTutPlusExamples, cMaxCnt];           // Row location of x data
+        public static int[,] x_Data_Col_Example = new int[ctotTutPlusExamples, cMaxCnt];           // Col location of x data
+        public static int[,] y_Data_Row_Example = new int[ctotTutPlusExamples, cMaxCnt];           // Row location of y data
+        public static int[,] y_Data_Col_Example = new int[ctotTutPlusExamples, cMaxCnt];           // Col location of y data
         /// <summary>
         /// The last dimension of 8 bounds both the equation lines and the x and y points held per
         /// example data set. Example 8's data sets have exactly 8 points, which is the limit.
         /// </summary>
-        public static string[,,] eq_Example = new string[9, cMaxCnt, 8];      // Equation
-        public static double[,,] x_Example = new double[9, cMaxCnt, 8];       // X 
-        public static double[,,] y_Example = new double[9, cMaxCnt, 8];       // Y
+        public static string[,,] eq_Example = new string[ctotTutPlusExamples, cMaxCnt, 8];      // Equation
+        public static double[,,] x_Example = new double[ctotTutPlusExamples, cMaxCnt, 8];       // X 
+        public static double[,,] y_Example = new double[ctotTutPlusExamples, cMaxCnt, 8];       // Y
 
         public static bool bDataIn_RowDirection = true;
         public static bool bIntegralEqExist = false;
@@ -322,27 +322,27 @@ namespace CurveFitter_ExcelAddIn
         /// These are saved range texts for up to 5 by 10 selections, holding the sheet name, the
         /// workbook name, whether the range was saved, and the text itself.
         /// </summary>
-        public static string[,] RgText_Sheet_Saved = new string[5, 10];
-        public static string[,] RgText_Book_Saved = new string[5, 10];
-        public static bool[,] bRgText_Saved = new bool[5, 10];
-        public static string[,] RgText_Saved = new string[5, 10];
-        public static string[,,] RgText_Each_Saved = new string[5, 10, maxYSample];
+        public static string[,] RgText_Sheet_Saved = new string[ctotItems, maxGlobalSet];
+        public static string[,] RgText_Book_Saved = new string[ctotItems, maxGlobalSet];
+        public static bool[,] bRgText_Saved = new bool[ctotItems, maxGlobalSet];
+        public static string[,] RgText_Saved = new string[ctotItems, maxGlobalSet];
+        public static string[,,] RgText_Each_Saved = new string[ctotItems, maxGlobalSet, maxYSample];
 
-        public static int[] totNREq = new int[10];
-        public static int[] totIntegralEq = new int[10];  // Total # of definite integral equations involved
-        public static int[] totDpts = new int[10];
+        public static int[] totNREq = new int[maxGlobalSet];
+        public static int[] totIntegralEq = new int[maxGlobalSet];  // Total # of definite integral equations involved
+        public static int[] totDpts = new int[maxGlobalSet];
 
-        public static string[] Eq = new string[10];
-        public static string[] NREq = new string[10];
-        public static string[,] IntegralEq = new string[10, 9];
+        public static string[] Eq = new string[maxGlobalSet];
+        public static string[] NREq = new string[maxGlobalSet];
+        public static string[,] IntegralEq = new string[maxGlobalSet, maxIntegralEq];
         /// <summary>
         /// Fitting allows up to 10 equations, each with at most 1000 points. Xval, Yval and Wt
         /// share the 1000-point limit.
         /// </summary>
-        public static double[,] Xval = new double[10, 1000];
-        public static double[,,] Yval = new double[10, maxYSample, 1000];
-        public static string[,] YSample = new string[10, maxYSample];
-        public static double[,] Wt = new double[10, 1000];
+        public static double[,] Xval = new double[maxGlobalSet, maxDataPnts];
+        public static double[,,] Yval = new double[maxGlobalSet, maxYSample, maxDataPnts];
+        public static string[,] YSample = new string[maxGlobalSet, maxYSample];
+        public static double[,] Wt = new double[maxGlobalSet, maxDataPnts];
 
         public static Excel.XlBorderWeight bThic = Excel.XlBorderWeight.xlThick;
         public static Excel.XlBorderWeight bThin = Excel.XlBorderWeight.xlThin;
@@ -351,59 +351,59 @@ namespace CurveFitter_ExcelAddIn
         /// This is a fixed 1000 by 1000 grid of cell strings, allocated once as static state. Data
         /// beyond 1000 rows or columns does not fit.
         /// </summary>
-        public static string[,] ExCellValue = new string[1000, 1000]; // To handle data
+        public static string[,] ExCellValue = new string[maxDataPnts, maxDataPnts]; // To handle data
 
-        public static bool[] Done_Eq = new bool[10];
-        public static double[] XValue_NR = new double[10];     // For Newton Raphson's Method
-        public static bool[] Done_NREq = new bool[10];
+        public static bool[] Done_Eq = new bool[maxGlobalSet];
+        public static double[] XValue_NR = new double[maxGlobalSet];     // For Newton Raphson's Method
+        public static bool[] Done_NREq = new bool[maxGlobalSet];
 
-        public static string[,] IntegralEq_eq = new string[10, 9];   // To integrate
-        public static double[,] Val_IntegralEq = new double[10, 9];
-        public static bool[,] Done_IntegralEq = new bool[10, 9];
+        public static string[,] IntegralEq_eq = new string[maxGlobalSet, maxIntegralEq];   // To integrate
+        public static double[,] Val_IntegralEq = new double[maxGlobalSet, maxIntegralEq];
+        public static bool[,] Done_IntegralEq = new bool[maxGlobalSet, maxIntegralEq];
         /// <summary>
         /// rg0 and rg1 pair with the Newton-Raphson solve of each NREq line. They are indexed like
         /// IntegralEq, by equation and by term 0 to 8.
         /// </summary>
-        public static string[,] rg0 = new string[10, 9];          // For Newton Raphson
-        public static string[,] rg1 = new string[10, 9];
-        public static string[,] rgDivCount = new string[10, 9];
+        public static string[,] rg0 = new string[maxGlobalSet, maxIntegralEq];          // For Newton Raphson
+        public static string[,] rg1 = new string[maxGlobalSet, maxIntegralEq];
+        public static string[,] rgDivCount = new string[maxGlobalSet, maxIntegralEq];
         /// <summary>
         /// The division count and unit are kept per integral term to drive the numeric integration.
         /// </summary>
-        public static string[,] rgUnit = new string[10, 9];     // For numeric integration
-        public static bool[] Done_Xval = new bool[10];
+        public static string[,] rgUnit = new string[maxGlobalSet, maxIntegralEq];     // For numeric integration
+        public static bool[] Done_Xval = new bool[maxGlobalSet];
         public static int[] totDpts_inAllDS = new int[maxYSample];
         public static double[] totYvalue_inAllDS = new double[maxYSample];
-        public static double[] minX = new double[10];
-        public static double[] maxX = new double[10];
-        public static bool[,] Done_Yval = new bool[10, maxYSample];
+        public static double[] minX = new double[maxGlobalSet];
+        public static double[] maxX = new double[maxGlobalSet];
+        public static bool[,] Done_Yval = new bool[maxGlobalSet, maxYSample];
         /// <summary>
         /// This holds up to 8 parameters per y sample. The first dimension must stay equal to the
         /// column count of JC and to the size of ATA.
         /// </summary>
-        public static double[,] P = new double[8, maxYSample];
+        public static double[,] P = new double[maxParameter, maxYSample];
 
         /// <summary>
         /// Each row is one residual, and each column is the derivative with respect to one of up to
         /// 8 parameters. fm holds the matching residual values, so both are bounded at 10000 points
         /// in total.
         /// </summary>
-        public static double[,] JC = new double[10000, 8];
+        public static double[,] JC = new double[10000, maxParameter];
         /// <summary>
         /// ATA and NegATfm form the normal equations of the least-squares step. The Temp copies let
         /// a trial step be built without overwriting the current matrices.
         /// </summary>
-        public static double[,] ATA = new double[8, 8];     // ATA Matrix
-        public static double[,] TempATA = new double[8, 8];
+        public static double[,] ATA = new double[maxParameter, maxParameter];     // ATA Matrix
+        public static double[,] TempATA = new double[maxParameter, maxParameter];
         public static double[] fm = new double[10000];
-        public static double[] NegATfm = new double[8];   // -ATfm Matrix
-        public static double[] TempNegATfm = new double[8];
+        public static double[] NegATfm = new double[maxParameter];   // -ATfm Matrix
+        public static double[] TempNegATfm = new double[maxParameter];
         /// <summary>
         /// This holds the change applied to each parameter of each sample.
         /// </summary>
-        public static double[,] SD = new double[8, maxYSample];          // For change in P value
-        public static double[,] totYValue = new double[10, maxYSample];
-        public static double[,] AveYValue = new double[10, maxYSample];
+        public static double[,] SD = new double[maxParameter, maxYSample];          // For change in P value
+        public static double[,] totYValue = new double[maxGlobalSet, maxYSample];
+        public static double[,] AveYValue = new double[maxGlobalSet, maxYSample];
         public static double[] RValue = new double[maxYSample];         // R
     }
 }

@@ -25,10 +25,10 @@ namespace CurveFitter_ExcelAddIn
             string tempString;
             string[] Val_Xrng = new string[totDataSets];
             string[,] Val_Yrng = new string[totDataSets, totSamples];
-            string[] Val_XDrng = new string[10];
-            string[,] Val_YDrng = new string[10, maxYSample];
-            string[,] SampleNam = new string[10, maxYSample];
-            string[,] FitNam = new string[10, maxYSample];
+            string[] Val_XDrng = new string[maxGlobalSet];
+            string[,] Val_YDrng = new string[maxGlobalSet, maxYSample];
+            string[,] SampleNam = new string[maxGlobalSet, maxYSample];
+            string[,] FitNam = new string[maxGlobalSet, maxYSample];
 
             
 
@@ -180,7 +180,7 @@ namespace CurveFitter_ExcelAddIn
 
                 for (k = 0; k < NofLinePnts; k++)
                 {
-                    ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, minX[j] + ((maxX[j] - minX[j]) / 50 * k));
+                    ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, minX[j] + ((maxX[j] - minX[j]) / NofLinePnts * k));
                     RS++;
                 }
 
@@ -416,7 +416,7 @@ namespace CurveFitter_ExcelAddIn
 
                     // Style arrays hold 8 entries, so styles cycle every 8 series; j runs on
                     // across data sets rather than restarting per set.
-                    if(j>=8)
+                    if(j>=Option_UserControl.maxSeriesSymbols)
                         j=0;
 
                     ExSeries.MarkerStyle = Option_UserControl.MarkerStyle[j];
@@ -456,7 +456,7 @@ namespace CurveFitter_ExcelAddIn
 
                     // Same 8-entry wrap as the data series, so a fit line takes the style index
                     // its data series had.
-                    if (j >= 8)
+                    if (j >= Option_UserControl.maxSeriesSymbols)
                         j = 0;
 
                     ExSeries.Border.LineStyle = Option_UserControl.LineStyle[j];
