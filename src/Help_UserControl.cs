@@ -147,7 +147,7 @@ namespace CurveFitter_ExcelAddIn
             // The Fitting example number is the selected example tab plus 6, so the first tab
             // (index 0) fills example 6 and the second fills example 7. Reordering the example
             // tabs changes which data is written.
-            Fitting.Fill_Example(tabControl_Examples.SelectedIndex + 6);
+            Fitting.Fill_Example(tabControl_Examples.SelectedIndex + Fitting.ctotTutorials);
                
         }
 

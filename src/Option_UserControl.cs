@@ -214,13 +214,13 @@ namespace CurveFitter_ExcelAddIn
         /// The index is the image-table number that cb_Pic_DrawItem reads from the combo box name
         /// suffix.
         /// </summary>
-        private ImageList[] IML = new ImageList[3];       // to get the picture from the application directory ([0] symbol, [1] color and [2] style)
+        private ImageList[] IML = new ImageList[tot_Title];       // to get the picture from the application directory ([0] symbol, [1] color and [2] style)
         /// <summary>
         /// Row 0 uses 4 columns, row 1 uses 8 and row 2 uses 5. Pic_Text row 2 is left empty.
         /// </summary>
-        private string[,] Pic_FileName = new string[3,8]; // picvture file name [4] for the symbpl, [8] for the colors and [5] for the line style
-        private string[,] Pic_Text = new string[3,8];     // picvture text name, line style has no text
-        private int[] tot_Items = new int[3];          // number pf item for each title
+        private string[,] Pic_FileName = new string[tot_Title,tot_Colors]; // picvture file name [4] for the symbpl, [8] for the colors and [5] for the line style
+        private string[,] Pic_Text = new string[tot_Title,tot_Colors];     // picvture text name, line style has no text
+        private int[] tot_Items = new int[tot_Title];          // number pf item for each title
         #endregion : variables
 
         #region : controls
@@ -231,8 +231,8 @@ namespace CurveFitter_ExcelAddIn
         private Button button_Default;    // button for setting all default values
 
         // stringconvert the sting variable contents into each item got seperated by ":" into a string array sItem
-        private string[] s = new string[8]; 
-        private string[,] sItem = new string[8, 10];    // stringconvert the sting variable contents into each item got seperated by ":"
+        private string[] s = new string[totChartSeries]; 
+        private string[,] sItem = new string[totChartSeries, totChartDataItem];    // stringconvert the sting variable contents into each item got seperated by ":"
 
         // label - marker symbol/size
         private Label lbl_Symbol;   // label ( marker style)
@@ -356,7 +356,7 @@ namespace CurveFitter_ExcelAddIn
             int cnt;
 
             // for the match process
-            for (cnt = 0; cnt < 3; cnt++)
+            for (cnt = 0; cnt < tot_Title; cnt++)
             {
                 IML[cnt] = new ImageList();
             }
@@ -854,7 +854,7 @@ namespace CurveFitter_ExcelAddIn
             int i;
 
             // default values
-            for (i = 0; i < 8; i++)
+            for (i = 0; i < totChartSeries; i++)
             {
                 Encode_Chart_Series(i, s_Default);
             }
