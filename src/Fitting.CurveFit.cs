@@ -1144,15 +1144,12 @@ namespace CurveFitter_ExcelAddIn
                 {
                     for (i = 0; i < totDpts[x]; i++)
                     {
-                        double sTotY2;  double sResSS;
                         double aTotY2 = Math.Pow((((totYvalue_inAllDS[n]) / (totDpts_inAllDS[n]))) - Yval[x, n, i], 2);
                         // The weight multiplies the residual before squaring, so its effect is
                         // squared here, while the fit itself uses the weight unsquared.
                         double aResSS = Math.Pow(Wt[x, i] * ((EquationCalculation(x, n, true, i)) - Yval[x, n, i]), 2);
-                        sTotY2 = aTotY2;
-                        sResSS = aResSS;
-                        totY2 += sTotY2;
-                        resSS += sResSS;
+                        totY2 += aTotY2;
+                        resSS += aResSS;
                     }
                 }
                 // R² = 1 − SSres/SStot, with SStot taken about the mean of all data sets for this

@@ -118,7 +118,7 @@ namespace CurveFitter_ExcelAddIn
 
             for (m = 0; m < totIntegralEq[k]; m++)
             {
-                IntegralX[k, m] = (double)ExApp.Evaluate(_rg0[k, m]); //Set lower bound of integrarion
+                IntegralX[k, m] = ExApp.Evaluate(_rg0[k, m]); //Set lower bound of integrarion
 
                 integralTrapzCounter[k, m] = 1; //This variable is used to count the number in integral value
 
@@ -436,8 +436,8 @@ namespace CurveFitter_ExcelAddIn
                         _rg0_temp[k, m] = _rg0_temp[k, m].Replace("p" + Convert.ToString(i + 1), Convert.ToString(P[i, _YSet]));
                         _rg1_temp[k, m] = _rg1_temp[k, m].Replace("p" + Convert.ToString(i + 1), Convert.ToString(P[i, _YSet]));
 
-                        double effectiveL = (double)ExApp.Evaluate(_rg0_temp[k, m]);
-                        double effectiveH = (double)ExApp.Evaluate(_rg1_temp[k, m]);
+                        double effectiveL = ExApp.Evaluate(_rg0_temp[k, m]);
+                        double effectiveH = ExApp.Evaluate(_rg1_temp[k, m]);
 
                         if (effectiveH > effectiveL)
                         {

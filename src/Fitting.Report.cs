@@ -180,7 +180,7 @@ namespace CurveFitter_ExcelAddIn
 
                 for (k = 0; k < NofLinePnts; k++)
                 {
-                    ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, minX[j] + ((maxX[j] - minX[j]) / NofLinePnts * k));
+                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, minX[j] + ((maxX[j] - minX[j]) / NofLinePnts * k));
                     RS++;
                 }
 
@@ -194,12 +194,12 @@ namespace CurveFitter_ExcelAddIn
                     Start = RESL_Temp;
 
                     RS = 1;
-                    ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, Eq[j]);
+                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, Eq[j]);
 
 
                     RS = ParaSdLastRow;
-                    ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, YSample[j, i]);
-                    ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
+                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, YSample[j, i]);
+                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
                     RS++;          
                     // n marks the first parameter row of this sample; the equation formula refers
                     // to parameter cells from here.
@@ -207,7 +207,7 @@ namespace CurveFitter_ExcelAddIn
   
                     for (k = 0; k < totParameters; k++)
                     {
-                        ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, P[k,i]);
+                        ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, P[k,i]);
                         RS++;
                     }
 
@@ -219,20 +219,20 @@ namespace CurveFitter_ExcelAddIn
                     {
                         // A zero SD is written as the text "Infinity" instead of a number.
                         if (SD[k, i] == 0)
-                            ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, "Infinity");
+                            ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, "Infinity");
                         else
-                            ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, SD[k,i]);
+                            ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, SD[k,i]);
                         RS++;
                     }
 
-                    ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, RValue[i]);
+                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, RValue[i]);
                     set_borders(RS, RESL_Temp, RS, RESL_Temp, bThin, false);
 
 
                     RS = FitStart + 1;
 
 
-                    ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, YSample[j, i]);
+                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, YSample[j, i]);
                                         
                     // The name cell address becomes a formula reference, so the series name
                     // follows the cell.
@@ -258,14 +258,14 @@ namespace CurveFitter_ExcelAddIn
 
                     for (k = 0; k < totNREq[j]; k++)
                     {
-                        ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, "n" + Convert.ToString(k+1));
+                        ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, "n" + Convert.ToString(k+1));
                         RESL_Temp++;
                     }
 
 
                      for (k = 0; k < totIntegralEq[j]; k++)
                      {
-                         ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, "I" + Convert.ToString(k+1));
+                         ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, "I" + Convert.ToString(k+1));
                          RESL_Temp++;
                      }
                               
@@ -276,11 +276,11 @@ namespace CurveFitter_ExcelAddIn
                    RESL_Temp = Start;
 
 
-                          ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).set_Value(Type.Missing, YSample[j, i] + " - fit"); 
+                          ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, YSample[j, i] + " - fit"); 
                           
                           FitNam[j, i] = ExSheet.Name + "!" + GetColText(RESL_Temp) + RS.ToString();
                           
-                            ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
+                            ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
 
                           RS++;
 
@@ -296,7 +296,7 @@ namespace CurveFitter_ExcelAddIn
                         {
                             // The x cell is read back from the sheet, so the x column of this data
                             // set must be written before this loop runs.
-                            Xval_Temp = (((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, XCol], ExSheet.Cells[RS, XCol])).get_Value(Type.Missing));
+                            Xval_Temp = ExSheet.get_Range(ExSheet.Cells[RS, XCol], ExSheet.Cells[RS, XCol]).get_Value(Type.Missing);
                             EquationCalculation(j, i, false, 0);
                         }
                        
@@ -305,7 +305,7 @@ namespace CurveFitter_ExcelAddIn
                         // cells starting at row n, and the helper columns right of Start.
                         tempString = Replace_Eq_RangeValue(j, i, Eq[j].Substring(1), XCol, RS, Start, RESL_Temp, n, Start + 1, totNREq[j], totIntegralEq[j]);
 
-                        ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS,RESL_Temp], ExSheet.Cells[RS,RESL_Temp])).Formula = tempString;       
+                        ExSheet.get_Range(ExSheet.Cells[RS,RESL_Temp], ExSheet.Cells[RS,RESL_Temp]).Formula = tempString;       
                         
                         
                         RESL_Temp++;
@@ -315,7 +315,7 @@ namespace CurveFitter_ExcelAddIn
                         // header.
                         for (z = 0; z < totNREq[j]; z++)
                         {
-                            ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).Formula = XValue_NR[j];
+                            ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).Formula = XValue_NR[j];
                             RESL_Temp++;
                         }
 
@@ -325,7 +325,7 @@ namespace CurveFitter_ExcelAddIn
                         for (z = 0; z < totIntegralEq[j]; z++)
                         {
 
-                            ((Excel.Range)ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp])).Formula = Val_IntegralEq[j,z];
+                            ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).Formula = Val_IntegralEq[j,z];
                             RESL_Temp++;
 
                         }
@@ -399,7 +399,7 @@ namespace CurveFitter_ExcelAddIn
             {
                 for (i = 0; i < totSamples; i++)
                 {
-                    Excel.Series ExSeries = (Excel.Series)sc.NewSeries();
+                    Excel.Series ExSeries = sc.NewSeries();
 
 
                     // An empty address falls back to a fixed name, as an "=" reference would be
@@ -443,7 +443,7 @@ namespace CurveFitter_ExcelAddIn
             {
                 for (i = 0; i < totSamples; i++)
                 {
-                    Excel.Series ExSeries = (Excel.Series)sc.NewSeries();
+                    Excel.Series ExSeries = sc.NewSeries();
 
                     if (FitNam[k, i] == "") ExSeries.Name = "Sample - fit";
                     else ExSeries.Name = "=" + FitNam[k, i];
@@ -461,7 +461,7 @@ namespace CurveFitter_ExcelAddIn
 
                     ExSeries.Border.LineStyle = Option_UserControl.LineStyle[j];
                     ExSeries.Border.Color = System.Drawing.ColorTranslator.ToOle(Option_UserControl.LineColor[j]);
-                    ExSeries.Format.Line.Weight = (Single)Convert.ToSingle(Option_UserControl.LineWeight[j]);
+                    ExSeries.Format.Line.Weight = Convert.ToSingle(Option_UserControl.LineWeight[j]);
 
 
                     // Each fit series' legend entry is deleted at a fixed index,
@@ -512,8 +512,8 @@ namespace CurveFitter_ExcelAddIn
                 {
                     if (shape.Name == objName)
                     {
-                        shape.Left = (float)Convert.ToSingle(addOut.Left);
-                        shape.Top = (float)Convert.ToSingle(addOut.Top);
+                        shape.Left = Convert.ToSingle(addOut.Left);
+                        shape.Top = Convert.ToSingle(addOut.Top);
                         shape.Width = 300;
                         shape.Height = 300;
                     }

@@ -104,7 +104,7 @@ namespace CurveFitter_ExcelAddIn
                     // Variance estimate is SS / (n - p) times the diagonal of the inverted matrix;
                     // Abs guards a slightly negative round-off value before Sqrt. Example: SS = 8,
                     // n = 10, p = 2, CoV[i,i] = 0.5 gives sqrt(8 / 8 * 0.5) ≈ 0.707.
-                    SD[i, YSet] = Math.Sqrt(SS / (double)(totDpts_inAllDS[YSet] - totParameters) * Math.Abs(CoV[i, i]));
+                    SD[i, YSet] = Math.Sqrt(SS / (totDpts_inAllDS[YSet] - totParameters) * Math.Abs(CoV[i, i]));
                 }
             }
             

@@ -179,7 +179,6 @@ namespace CurveFitter_ExcelAddIn
         TabPage Set_TabPage(TabControl tb, string nm, string txt)
         {
             TabPage c = new TabPage();
-            c = new System.Windows.Forms.TabPage();
             c.Name = nm;
             c.Text = txt;
             tb.Controls.Add(c);

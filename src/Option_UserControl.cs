@@ -979,7 +979,7 @@ namespace CurveFitter_ExcelAddIn
                             Stream myStream1 = _assembly.GetManifestResourceStream(
                                                "CurveFitter_ExcelAddIn.Pictures." + Pic_FileName[title, cnt] );
                             System.Drawing.Bitmap btm1 = new System.Drawing.Bitmap(myStream1);
-                            IML[title].Images.Add((Image)btm1);
+                            IML[title].Images.Add(btm1);
                             // Images[cnt] lines up with the item only while every earlier image
                             // loaded. One missing resource shifts later entries and leaves fewer
                             // items than the stored indexes expect.
@@ -1123,10 +1123,8 @@ namespace CurveFitter_ExcelAddIn
             // reports nothing.
             try
             {
-                // Substring(reset, index) always starts at 0, so the second argument is both the
-                // colon position and the length of the field. A string with fewer than ten colons
-                // makes IndexOf return -1 and Substring throw.
-                int reset = 0;
+                // Substring(0, index) takes the colon position as the length of the field. A string
+                // with fewer than ten colons makes IndexOf return -1 and Substring throw.
                 for (int i = 0; i < totChartSeries; i++)
                 {
                     // Each setting string is taken apart in place: the field before the first ":"
@@ -1139,14 +1137,14 @@ namespace CurveFitter_ExcelAddIn
                     int index = s[i].IndexOf(":");
 
                     // symol 0:0:0:0:0:1.0:0:0:1.0:0
-                    sItem[i, 0] = s[i].Substring(reset, index);
+                    sItem[i, 0] = s[i].Substring(0, index);
                     MarkerStyle[i] = get_XlMarkerStyle(sItem[i, 0]);
 
 
                     // symbol size
                     s[i] = s[i].Substring(index + 1);
                     index = s[i].IndexOf(":");
-                    sItem[i, 1] = s[i].Substring(reset, index);
+                    sItem[i, 1] = s[i].Substring(0, index);
                     // Convert.ToInt16 accepts integers only. A size such as "1.0" throws and ends
                     // the loop, so the size field has to be stored as a whole number.
                     MarkerSize[i] = System.Convert.ToInt16(sItem[i, 1]);
@@ -1154,49 +1152,49 @@ namespace CurveFitter_ExcelAddIn
                     // fill
                     s[i] = s[i].Substring(index + 1);
                     index = s[i].IndexOf(":");
-                    sItem[i, 2] = s[i].Substring(reset, index);
+                    sItem[i, 2] = s[i].Substring(0, index);
                     MarkerFill[i] = System.Convert.ToInt16(sItem[i, 2]);
 
                     // fill color
                     s[i] = s[i].Substring(index + 1);
                     index = s[i].IndexOf(":");
-                    sItem[i, 3] = s[i].Substring(reset, index);
+                    sItem[i, 3] = s[i].Substring(0, index);
                     MarkerFillColor[i] = get_SystemColor(sItem[i, 3]);
 
                     // marker line color
                     s[i] = s[i].Substring(index + 1);
                     index = s[i].IndexOf(":");
-                    sItem[i, 4] = s[i].Substring(reset, index);
+                    sItem[i, 4] = s[i].Substring(0, index);
                     MarkerLineColor[i] = get_SystemColor(sItem[i, 4]);
 
                     // marker line weight
                     s[i] = s[i].Substring(index + 1);
                     index = s[i].IndexOf(":");
-                    sItem[i, 5] = s[i].Substring(reset, index);
+                    sItem[i, 5] = s[i].Substring(0, index);
                     MarkerLineWeight[i] = System.Convert.ToDouble(sItem[i, 5], CultureInfo.InvariantCulture);
 
                     // marker line style
                     s[i] = s[i].Substring(index + 1);
                     index = s[i].IndexOf(":");
-                    sItem[i, 6] = s[i].Substring(reset, index);
+                    sItem[i, 6] = s[i].Substring(0, index);
                     MarkerLineStyle[i] = get_XlLineDashStyle(sItem[i, 6]);
 
                     // line color
                     s[i] = s[i].Substring(index + 1);
                     index = s[i].IndexOf(":");
-                    sItem[i, 7] = s[i].Substring(reset, index);
+                    sItem[i, 7] = s[i].Substring(0, index);
                     LineColor[i] = get_SystemColor(sItem[i, 7]);
 
                     // line weight
                     s[i] = s[i].Substring(index + 1);
                     index = s[i].IndexOf(":");
-                    sItem[i, 8] = s[i].Substring(reset, index);
+                    sItem[i, 8] = s[i].Substring(0, index);
                     LineWeight[i] = System.Convert.ToDouble(sItem[i, 8], CultureInfo.InvariantCulture);
 
                     // line style
                     s[i] = s[i].Substring(index + 1);
                     index = s[i].IndexOf(":");
-                    sItem[i, 9] = s[i].Substring(reset, index);
+                    sItem[i, 9] = s[i].Substring(0, index);
                     LineStyle[i] = get_XlLineStyle(sItem[i, 9]);
                 }
             }
@@ -1292,8 +1290,7 @@ namespace CurveFitter_ExcelAddIn
         // encode the string series array value into user setting with ":"
         private void Encode_Chart_Series(int series, string[] series_ItemValue)
         {
-            int i = series;
-            switch (i)
+            switch (series)
             {
                 case 0:
                     Properties.Settings.Default.ExChart_Series0 = series_ItemValue[series];
