@@ -4,7 +4,6 @@ using System.Text;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 using System.Reflection;
-using excl = Microsoft.Office.Interop.Excel;
 
 namespace CurveFitter_ExcelAddIn
 {

@@ -507,22 +507,22 @@ namespace CurveFitter_ExcelAddIn
         public static void CurveFit()
         {
             int j, k, n, x, i, y;
-            double SumSquare, DelSS, LastSS, Det_Divisor, Det_P_Value;
-            double sTemp;  double sTemp2;
-            long xI1;
-            bool zStoping, yStop, mStarting;
+            double SumSquare, DelSS, LastSS, elimFactor, prevP;
+            double sTemp;  double barFraction;
+            long iterationCount;
+            bool bStopping, bSwapChecked, mStarting;
 
             double[] mA = new double[totParameters];
             double[] mD = new double[totParameters];
             double[] tP = new double[totParameters];
             double StartLogSS = 0;
-            double MZY1 = 0;
+            double maxBarFraction = 0;
             Random random = new Random();         
             
             Fitting.bFittingInProgress = true;
             Fitting.QuitFitting = false;
 
-            yStop = false;
+            bSwapChecked = false;
             
             FitDigit = 8;
             BestFitFound = false;
@@ -652,7 +652,7 @@ namespace CurveFitter_ExcelAddIn
                 {
                     for (initTestVal = -1; initTestVal < 4; initTestVal++)
                     {
-                        Det_P_Value = P[j, n];
+                        prevP = P[j, n];
                         P[j, n] = Math.Pow(5, initTestVal);
 
                         currentSS = GetSumSquare(n);
@@ -670,7 +670,7 @@ namespace CurveFitter_ExcelAddIn
                         }
                         else if (currentSS > SumSquare)
                         {
-                            P[j, n] = Det_P_Value;
+                            P[j, n] = prevP;
                         }
                         else
                         {
@@ -691,7 +691,7 @@ namespace CurveFitter_ExcelAddIn
                 {
                     for (initTestVal = -1; initTestVal < 4; initTestVal++)
                     {
-                        Det_P_Value = P[j, n];
+                        prevP = P[j, n];
                         P[j, n] = Math.Pow(5, initTestVal);
 
                         currentSS = GetSumSquare(n);
@@ -707,7 +707,7 @@ namespace CurveFitter_ExcelAddIn
                         }
                         else if (currentSS > SumSquare)
                         {
-                            P[j, n] = Det_P_Value;
+                            P[j, n] = prevP;
                         }
                         else
                         {
@@ -724,15 +724,15 @@ namespace CurveFitter_ExcelAddIn
                 }
                 UserControl1.toolStripProgressBar1.Value += 3;
 
-                xI1 = 1;
+                iterationCount = 1;
                 // Clears any quit flag left over from the coarse search before the iterations
                 // start.
                 QuitFitting = false;
 
-                zStoping = false;
+                bStopping = false;
                 DelSS = 0;
 
-                while (!zStoping)
+                while (!bStopping)
                 {
                     for (j = 0; j < totDpts_inAllDS[n]; j++)
                     {
@@ -795,13 +795,13 @@ namespace CurveFitter_ExcelAddIn
 
                     if (SumSquare == 0)
                     {
-                        zStoping = true;
+                        bStopping = true;
                     }
 
                     LastSS = SumSquare;
                     UserControl1.toolStripStatusLabel1.Text = "Fitting in Progress...SS = " + SumSquare;
 
-                    while (!zStoping)
+                    while (!bStopping)
                     {
                         for (j = 0; j < totParameters; j++)
                         {
@@ -837,13 +837,13 @@ namespace CurveFitter_ExcelAddIn
                                     }
                                     else
                                     {
-                                        Det_Divisor = ATA[j, k] / ATA[j - 1, k];
+                                        elimFactor = ATA[j, k] / ATA[j - 1, k];
                                         ATA[j, k] = 0;
                                         for (x = 1; x < (totParameters - k); x++)
                                         {
-                                            ATA[j, k + x] = ATA[j, k + x] - (ATA[j - 1, k + x] * Det_Divisor);
+                                            ATA[j, k + x] = ATA[j, k + x] - (ATA[j - 1, k + x] * elimFactor);
                                         }
-                                        NegATfm[j] = NegATfm[j] - (NegATfm[j - 1] * Det_Divisor);
+                                        NegATfm[j] = NegATfm[j] - (NegATfm[j - 1] * elimFactor);
                                     }
                                 }
                             }
@@ -894,22 +894,22 @@ namespace CurveFitter_ExcelAddIn
                         // no step lowers it: the parameters go back to mA and the fit has converged.
                         if (DelSS > 1)
                         {
-                            double Det_Divisor2 = 0.1;
+                            double stepScale = 0.1;
                             
                             for (j = 0; j < totParameters; j++)
                             {
                                 mA[j] = P[j, n];
                             }
-                            while (!zStoping)
+                            while (!bStopping)
                             {
                                 for (j = 0; j < totParameters; j++)
                                 {
-                                    mD[j] = mD[j] * Det_Divisor2;
+                                    mD[j] = mD[j] * stepScale;
                                     P[j, n] = mA[j] + mD[j];
 
-                                    // This inner loop always runs exactly once; zStoping is reset
+                                    // This inner loop always runs exactly once; bStopping is reset
                                     // right after it so the outer search keeps going.
-                                    while (!zStoping)
+                                    while (!bStopping)
                                     {
                                         // Parameters are kept positive. A step that would drive
                                         // one negative moves it to 90% of its previous value
@@ -918,9 +918,9 @@ namespace CurveFitter_ExcelAddIn
                                         {
                                             P[j, n] = mA[j] * 0.9;
                                         }
-                                        zStoping = true;
+                                        bStopping = true;
                                     }
-                                    zStoping = false;
+                                    bStopping = false;
                                 }
 
                                 SumSquare = GetSumSquare(n);
@@ -933,40 +933,40 @@ namespace CurveFitter_ExcelAddIn
                                 if (SumSquare <= LastSS)
                                 {
                                     DelSS = 0.1;
-                                    zStoping = true;
+                                    bStopping = true;
                                 }
 
-                                if (!zStoping)
+                                if (!bStopping)
                                 {
-                                    if (Det_Divisor2 < (1.0E-10))
+                                    if (stepScale < (1.0E-10))
                                     {
                                         for (j = 0; j < totParameters; j++)
                                         {
                                             P[j, n] = mA[j];
                                         }
                                         SumSquare = LastSS;
-                                        zStoping = true;
+                                        bStopping = true;
                                     }
                                     else if (QuitFitting == true)
                                     {
-                                        zStoping = true;
+                                        bStopping = true;
                                     }
                                     else
                                     {
-                                        Det_Divisor2 /= 10;
+                                        stepScale /= 10;
                                     }
                                 }
                             }
-                            zStoping = true;
+                            bStopping = true;
                         }
                         else
                         {
                             if (QuitFitting == true)
                             {
-                                zStoping = true;
+                                bStopping = true;
                             }
 
-                            if (!zStoping)
+                            if (!bStopping)
                             {
                                 // Undamped or lightly damped step. When a full step would make a
                                 // parameter non-positive, the largest fraction mD/k for k from 1
@@ -998,10 +998,10 @@ namespace CurveFitter_ExcelAddIn
                                 if (SumSquare <= LastSS)
                                 {
                                     DelSS /= 10;
-                                    zStoping = true;
+                                    bStopping = true;
                                 }
 
-                                if (!zStoping)
+                                if (!bStopping)
                                 {
                                     if (DelSS == 0)
                                     {
@@ -1030,12 +1030,12 @@ namespace CurveFitter_ExcelAddIn
                         }
                     }
 
-                    zStoping = false;
+                    bStopping = false;
 
-                    // Runs once per fit, on the first outer pass only, because yStop is never
+                    // Runs once per fit, on the first outer pass only, because bSwapChecked is never
                     // cleared. It swaps parameter pairs and compares results on data set 1, then
                     // restores P from mA. Nothing outside this loop reads the comparison.
-                    if ((QuitFitting == false) && (yStop == false))
+                    if ((QuitFitting == false) && (bSwapChecked == false))
                     {
                         for (j = 0; j < totParameters; j++)
                         {
@@ -1048,14 +1048,14 @@ namespace CurveFitter_ExcelAddIn
                             {
                                 for (y = 0; y < totDpts[1]; y++)
                                 {
-                                    double Loo;  double Looo;
-                                    Looo = EquationCalculation(1, n, true, y);
-                                    Loo = P[j, n];
+                                    double swapValue;  double fBeforeSwap;
+                                    fBeforeSwap = EquationCalculation(1, n, true, y);
+                                    swapValue = P[j, n];
                                     P[j, n] = P[k, n];
-                                    P[k, n] = Loo;                                    
+                                    P[k, n] = swapValue;                                    
 
-                                    Loo = EquationCalculation(1, n, true, y);
-                                    if (Looo != Loo)
+                                    swapValue = EquationCalculation(1, n, true, y);
+                                    if (fBeforeSwap != swapValue)
                                     {
                                         y = totDpts[1];
                                     }
@@ -1067,15 +1067,15 @@ namespace CurveFitter_ExcelAddIn
                         {
                             P[j, n] = mA[j];
                         }
-                        yStop = true;
+                        bSwapChecked = true;
                     }
 
                     if (QuitFitting == true)
                     {
-                        zStoping = true;
+                        bStopping = true;
                     }
 
-                    xI1++;
+                    iterationCount++;
 
                     UserControl1.toolStripStatusLabel1.Text = "Fitting in Progress...SS = " + SumSquare;
 
@@ -1088,9 +1088,9 @@ namespace CurveFitter_ExcelAddIn
 
                         double BestSS = -8;
                         double LogBestSS = Math.Log10(badFittingCheck);
-                        if (xI1 == 2)
+                        if (iterationCount == 2)
                         {
-                            // xI1 starts at 1 and is incremented once before this point, so the
+                            // iterationCount starts at 1 and is incremented once before this point, so the
                             // starting log value is captured on the first pass only.
                             StartLogSS = Math.Log10(badFittingCheck);
                         }
@@ -1098,30 +1098,30 @@ namespace CurveFitter_ExcelAddIn
                         // onto 0..1, then takes the 0.3 power so early progress moves the bar
                         // faster. With a start of -2 and a current value of -5, the ratio is 3/6 =
                         // 0.5 and the bar fraction is 0.5^0.3, about 0.81.
-                        sTemp2 = (StartLogSS - LogBestSS) / (StartLogSS - BestSS);
-                        sTemp2 = Math.Pow(sTemp2, 0.3);
-                        if (sTemp2 > 1)
+                        barFraction = (StartLogSS - LogBestSS) / (StartLogSS - BestSS);
+                        barFraction = Math.Pow(barFraction, 0.3);
+                        if (barFraction > 1)
                         {
-                            sTemp2 = 1;
+                            barFraction = 1;
                         }
-                        // MZY1 only ever rises, so the progress bar never moves backwards within a
+                        // maxBarFraction only ever rises, so the progress bar never moves backwards within a
                         // sample.
-                        if (sTemp2 > MZY1)
+                        if (barFraction > maxBarFraction)
                         {
-                            MZY1 = sTemp2;
+                            maxBarFraction = barFraction;
                             // Each sample gets an equal share of the 90% band above the 10% base.
-                            UserControl1.toolStripProgressBar1.Value = Convert.ToInt16(((90) * n) / totSamples + 10 + (90 / totSamples) * sTemp2);
+                            UserControl1.toolStripProgressBar1.Value = Convert.ToInt16(((90) * n) / totSamples + 10 + (90 / totSamples) * barFraction);
                         }
                         // The fit is taken as converged when the relative change of the sum of squares falls below 1E-8
                         if ((badFittingCheck < (Math.Pow(10, -8))) || (LastSS == 0))
                         {
                             BestFitFound = true;
-                            zStoping = true;
+                            bStopping = true;
                         }
                     }
                     if (QuitFitting == true)
                     {
-                        zStoping = true;
+                        bStopping = true;
                     }
                 }
 

@@ -15,8 +15,8 @@ namespace CurveFitter_ExcelAddIn
         static double EquationCalculation(int k, int YSet, bool bFit, int Num) //Calculate equations with integral/NR equation(s)
         {
             int i, m, j, n;
-            double x1, x2, nx;
-            double estVal, RSquare, tempRSquare;
+            double x1, x2, nrSlope;
+            double fLow, fHigh, eqValue;
             string eqString;
             string eqString_Integral; //Integral equation string evaluated at the current integration step
             bool bComplete;
@@ -32,8 +32,8 @@ namespace CurveFitter_ExcelAddIn
             int[,] IntegralRel = new int[maxIntegralEq, 10];
             string[,] _rg0 = new string[totDataSets, maxIntegralEq];
             string[,] _rg1 = new string[totDataSets, maxIntegralEq];
-            string sumString = "";
-            string[] eqString_NR_Sum = new string[maxIntegralEq];
+            string eqString_NR_Template = "";
+            string[] eqString_Integral_Template = new string[maxIntegralEq];
 
             // The first two characters of the stored equation are dropped before substitution.
             eqString = Eq[k].Substring(2); //String to store equation
@@ -127,12 +127,12 @@ namespace CurveFitter_ExcelAddIn
 
             for (m = 0; m < totNREq[k]; m++)
             {
-                sumString = eqString_NR;
+                eqString_NR_Template = eqString_NR;
             }
 
             for (m = 0; m < totIntegralEq[k]; m++)
             {
-                eqString_NR_Sum[m] = _eqString[m];
+                eqString_Integral_Template[m] = _eqString[m];
             }
 
             while (!bRepeat) //Loop calculation until every equation is finalized
@@ -183,7 +183,7 @@ namespace CurveFitter_ExcelAddIn
 
                             try
                             {
-                                estVal = ExApp.Evaluate(eqString_NRL);
+                                fLow = ExApp.Evaluate(eqString_NRL);
                             }
                             catch (Exception)
                             {
@@ -205,7 +205,7 @@ namespace CurveFitter_ExcelAddIn
 
                             try
                             {
-                                RSquare = ExApp.Evaluate(eqString_NRH);
+                                fHigh = ExApp.Evaluate(eqString_NRH);
                             }
                             catch (Exception)
                             {
@@ -216,14 +216,14 @@ namespace CurveFitter_ExcelAddIn
                             }
                             // This is the secant slope of the NR function between x1 and x2.
                             // A flat function gives no Newton step, so n1 keeps its current value.
-                            nx = (RSquare - estVal) / (x2 - x1);
-                            if (nx == 0)
+                            nrSlope = (fHigh - fLow) / (x2 - x1);
+                            if (nrSlope == 0)
                             {
                                 break;
                             }
                             // This is the Newton step x - f/f'. With f = 0.5 and slope 2, x drops
                             // by 0.25.
-                            XValue_NR[k] = XValue_NR[k] - estVal / nx;
+                            XValue_NR[k] = XValue_NR[k] - fLow / nrSlope;
 
                             // The search stops when the relative change is under 1e-5 and both
                             // values are positive. Setting j to cNRRepeat ends the for loop, so
@@ -326,11 +326,11 @@ namespace CurveFitter_ExcelAddIn
                 // I# are substituted fresh each time rather than on top of earlier replacements.
                 for (m = 0; m < totNREq[k]; m++)
                 { //Restore the initial NR and integral equation strings
-                    eqString_NR = sumString;
+                    eqString_NR = eqString_NR_Template;
                 }
                 for (m = 0; m < totIntegralEq[k]; m++)
                 {
-                    _eqString[m] = eqString_NR_Sum[m];
+                    _eqString[m] = eqString_Integral_Template[m];
                 }
 
                 for (m = 0; m < totIntegralEq[k]; m++)
@@ -400,7 +400,7 @@ namespace CurveFitter_ExcelAddIn
 
             try
             {
-                tempRSquare = ExApp.Evaluate(eqString);
+                eqValue = ExApp.Evaluate(eqString);
             }
             catch (Exception)
             {
@@ -410,7 +410,7 @@ namespace CurveFitter_ExcelAddIn
                 return 0;
             }
 
-            return tempRSquare; //Return calculated equation value
+            return eqValue; //Return calculated equation value
         }
 
         /// <summary>

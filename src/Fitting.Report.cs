@@ -20,7 +20,7 @@ namespace CurveFitter_ExcelAddIn
         public static void ReportResult()
         {
 
-            int i, j, z, k, n, RS, RESL, RESL_Temp, XCol, LastCol, CSNext, ParaSdLastRow, FitStart, FitCurveStart, Start;
+            int i, j, z, k, n, curRow, nextCol, curCol, XCol, LastCol, graphNum, paraTitleRow, FitStart, FitCurveStart, sampleCol;
             bool flag = false;
             string tempString;
             string[] Val_Xrng = new string[totDataSets];
@@ -65,258 +65,258 @@ namespace CurveFitter_ExcelAddIn
 
             // XCol is the column of the fit-curve x values for the current data set; it moves past
             // all columns written for the previous set.
-            RESL = 1; XCol = RESL + 1; RESL_Temp = 1;
+            nextCol = 1; XCol = nextCol + 1; curCol = 1;
             for (j = 0; j < totDataSets; j++)
             {
-                // RESL holds the next free column; each data set starts its block there.
-                RESL_Temp = RESL;
+                // nextCol holds the next free column; each data set starts its block there.
+                curCol = nextCol;
 
 
-                ExSheet.get_Range(ExSheet.Cells[1, RESL_Temp], ExSheet.Cells[1, RESL_Temp]).EntireColumn.ColumnWidth = 15;
-                ExSheet.get_Range(ExSheet.Cells[1, RESL_Temp], ExSheet.Cells[1, RESL_Temp]).RowHeight = 50;
-                ExSheet.get_Range(ExSheet.Cells[1, RESL_Temp], ExSheet.Cells[1, RESL_Temp]).WrapText = true;
+                ExSheet.get_Range(ExSheet.Cells[1, curCol], ExSheet.Cells[1, curCol]).EntireColumn.ColumnWidth = 15;
+                ExSheet.get_Range(ExSheet.Cells[1, curCol], ExSheet.Cells[1, curCol]).RowHeight = 50;
+                ExSheet.get_Range(ExSheet.Cells[1, curCol], ExSheet.Cells[1, curCol]).WrapText = true;
 
-                ExSheet.get_Range(ExSheet.Cells[1, RESL_Temp + 1], ExSheet.Cells[1, RESL_Temp + 1]).EntireColumn.ColumnWidth = 10;
+                ExSheet.get_Range(ExSheet.Cells[1, curCol + 1], ExSheet.Cells[1, curCol + 1]).EntireColumn.ColumnWidth = 10;
 
 
                 for (k = 0; k < totSamples; k++)
-                    ExSheet.get_Range(ExSheet.Cells[1, RESL_Temp + 2 + k], ExSheet.Cells[1, RESL_Temp + 2 + k]).EntireColumn.ColumnWidth = 18;
+                    ExSheet.get_Range(ExSheet.Cells[1, curCol + 2 + k], ExSheet.Cells[1, curCol + 2 + k]).EntireColumn.ColumnWidth = 18;
 
                 
                 
                 // Left label column layout: parameter rows, SD rows, R² row, original data with
                 // weights, then fit-curve point numbers.
-                RS = 2;
+                curRow = 2;
 
-                // ParaSdLastRow is the row of the parameter header; the sample name goes on that
+                // paraTitleRow is the row of the parameter header; the sample name goes on that
                 // row above its parameter values.
-                ParaSdLastRow = RS;
-                Cell_Format(RS, RESL_Temp, "Parameter Values", true, Excel.XlHAlign.xlHAlignLeft, true);
+                paraTitleRow = curRow;
+                Cell_Format(curRow, curCol, "Parameter Values", true, Excel.XlHAlign.xlHAlignLeft, true);
 
                 // Leaves totParameters rows for the values plus one gap before the SD block.
-                RS += totParameters + 1;
-                Cell_Format(RS, RESL_Temp, "Standard Deviations (SDs)", true, Excel.XlHAlign.xlHAlignLeft, true);
+                curRow += totParameters + 1;
+                Cell_Format(curRow, curCol, "Standard Deviations (SDs)", true, Excel.XlHAlign.xlHAlignLeft, true);
 
-                RS += totParameters + 1;
-                Cell_Format(RS, RESL_Temp, "Correlation Coefficient (R^2)", true, Excel.XlHAlign.xlHAlignLeft, true);
+                curRow += totParameters + 1;
+                Cell_Format(curRow, curCol, "Correlation Coefficient (R^2)", true, Excel.XlHAlign.xlHAlignLeft, true);
            
-                RS++;
-                 FitStart = RS;
-                Cell_Format(RS, RESL_Temp, "Original Data Values: ", true, Excel.XlHAlign.xlHAlignLeft, true);
+                curRow++;
+                 FitStart = curRow;
+                Cell_Format(curRow, curCol, "Original Data Values: ", true, Excel.XlHAlign.xlHAlignLeft, true);
 
-                        RS++;
-                        Cell_Format(RS, RESL_Temp, "Weight", true, Excel.XlHAlign.xlHAlignCenter, false);
-                        RS++;
+                        curRow++;
+                        Cell_Format(curRow, curCol, "Weight", true, Excel.XlHAlign.xlHAlignCenter, false);
+                        curRow++;
 
                         for (k = 0; k < totDpts[j]; k++)
                         {
-                            Cell_Format(RS, RESL_Temp, Convert.ToString(Wt[j,k]), false, Excel.XlHAlign.xlHAlignRight, false);
-                            RS++;
+                            Cell_Format(curRow, curCol, Convert.ToString(Wt[j,k]), false, Excel.XlHAlign.xlHAlignRight, false);
+                            curRow++;
                         }      
                                 
-                RS+=2;
-                FitCurveStart = RS;
+                curRow+=2;
+                FitCurveStart = curRow;
 
-                Cell_Format(RS, RESL_Temp, "Fit-Curve Values: ", true, Excel.XlHAlign.xlHAlignLeft, true);
+                Cell_Format(curRow, curCol, "Fit-Curve Values: ", true, Excel.XlHAlign.xlHAlignLeft, true);
 
-                RS += 2;
+                curRow += 2;
                 
                 
                 for (k = 0; k < NofLinePnts; k++)
                 {
-                    Cell_Format(RS, RESL_Temp, Convert.ToString(k+1), false, Excel.XlHAlign.xlHAlignRight, false);
-                    RS++;
+                    Cell_Format(curRow, curCol, Convert.ToString(k+1), false, Excel.XlHAlign.xlHAlignRight, false);
+                    curRow++;
                 }
                
 
-               RS = 1;
+               curRow = 1;
                // Moves to the x column, which holds the row labels and x values for this data set.
-               RESL_Temp = RESL_Temp + 1;
+               curCol = curCol + 1;
 
-               set_borders(RS, RESL_Temp, RS, RESL_Temp+1, bThin,true);
-               Cell_Format(RS, RESL_Temp, "Equation", false, Excel.XlHAlign.xlHAlignLeft, false);
+               set_borders(curRow, curCol, curRow, curCol+1, bThin,true);
+               Cell_Format(curRow, curCol, "Equation", false, Excel.XlHAlign.xlHAlignLeft, false);
                
-               RS = ParaSdLastRow + 1;
+               curRow = paraTitleRow + 1;
 
-               set_borders(RS, RESL_Temp, RS + totParameters-1, RESL_Temp + totSamples, bThin,true);
+               set_borders(curRow, curCol, curRow + totParameters-1, curCol + totSamples, bThin,true);
                for (k = 0; k < totParameters; k++)
                {
-                   Cell_Format(RS, RESL_Temp, "p" + Convert.ToString(k + 1), false, Excel.XlHAlign.xlHAlignCenter, false);
-                   RS++;
+                   Cell_Format(curRow, curCol, "p" + Convert.ToString(k + 1), false, Excel.XlHAlign.xlHAlignCenter, false);
+                   curRow++;
                }
 
-               RS++;
+               curRow++;
 
-               set_borders(RS, RESL_Temp, RS + totParameters-1, RESL_Temp + totSamples, bThin,true);
+               set_borders(curRow, curCol, curRow + totParameters-1, curCol + totSamples, bThin,true);
                for (k = 0; k < totParameters; k++)
                {
-                   Cell_Format(RS, RESL_Temp, "SD" + Convert.ToString(k + 1), false, Excel.XlHAlign.xlHAlignCenter, false);
-                   RS++;
+                   Cell_Format(curRow, curCol, "SD" + Convert.ToString(k + 1), false, Excel.XlHAlign.xlHAlignCenter, false);
+                   curRow++;
                }
 
 
-                RS = FitStart + 1;
+                curRow = FitStart + 1;
 
-                set_borders(RS, RESL_Temp, RS + totDpts[j], RESL_Temp + totSamples, bThin,true);
-                Cell_Format(RS, RESL_Temp, "x1 Data", false, Excel.XlHAlign.xlHAlignCenter, false);
-                RS++;
+                set_borders(curRow, curCol, curRow + totDpts[j], curCol + totSamples, bThin,true);
+                Cell_Format(curRow, curCol, "x1 Data", false, Excel.XlHAlign.xlHAlignCenter, false);
+                curRow++;
                 // Full sheet-qualified address of the data x values, used later as the XValues of
                 // every data series of this set.
-                Val_XDrng[j] = ExSheet.Name + "!" + GetColText(RESL_Temp) + RS.ToString() + ":" + GetColText(RESL_Temp) + Convert.ToString(RS + totDpts[j] - 1);
+                Val_XDrng[j] = ExSheet.Name + "!" + GetColText(curCol) + curRow.ToString() + ":" + GetColText(curCol) + Convert.ToString(curRow + totDpts[j] - 1);
 
                 for (k = 0; k < totDpts[j]; k++)
                 {
-                    Cell_Format(RS, RESL_Temp, Convert.ToString(Xval[j,k]), false, Excel.XlHAlign.xlHAlignRight, false);
-                    RS++;
+                    Cell_Format(curRow, curCol, Convert.ToString(Xval[j,k]), false, Excel.XlHAlign.xlHAlignRight, false);
+                    curRow++;
                 }
 
 
-                RS = FitCurveStart + 1;
+                curRow = FitCurveStart + 1;
 
-                set_borders(RS, RESL_Temp, RS + NofLinePnts, RESL_Temp + totSamples, bThin,true);
-                Cell_Format(RS, RESL_Temp, "x1", false, Excel.XlHAlign.xlHAlignCenter, false);
-                RS++;
-                Val_Xrng[j] = ExSheet.Name + "!" + GetColText(RESL_Temp) + RS.ToString() + ":" + GetColText(RESL_Temp) + Convert.ToString(RS + NofLinePnts - 1);
+                set_borders(curRow, curCol, curRow + NofLinePnts, curCol + totSamples, bThin,true);
+                Cell_Format(curRow, curCol, "x1", false, Excel.XlHAlign.xlHAlignCenter, false);
+                curRow++;
+                Val_Xrng[j] = ExSheet.Name + "!" + GetColText(curCol) + curRow.ToString() + ":" + GetColText(curCol) + Convert.ToString(curRow + NofLinePnts - 1);
 
                 for (k = 0; k < NofLinePnts; k++)
                 {
-                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, minX[j] + ((maxX[j] - minX[j]) / NofLinePnts * k));
-                    RS++;
+                    ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).set_Value(Type.Missing, minX[j] + ((maxX[j] - minX[j]) / NofLinePnts * k));
+                    curRow++;
                 }
 
                            
-                RESL_Temp++;
+                curCol++;
 
                 // Each sample gets its own column, with helper columns added only in the fit-curve
                 // rows.
                 for (i = 0; i < totSamples; i++)
                 {
-                    Start = RESL_Temp;
+                    sampleCol = curCol;
 
-                    RS = 1;
-                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, Eq[j]);
+                    curRow = 1;
+                    ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).set_Value(Type.Missing, Eq[j]);
 
 
-                    RS = ParaSdLastRow;
-                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, YSample[j, i]);
-                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
-                    RS++;          
+                    curRow = paraTitleRow;
+                    ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).set_Value(Type.Missing, YSample[j, i]);
+                    ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
+                    curRow++;          
                     // n marks the first parameter row of this sample; the equation formula refers
                     // to parameter cells from here.
-                    n = RS;                    
+                    n = curRow;                    
   
                     for (k = 0; k < totParameters; k++)
                     {
-                        ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, P[k,i]);
-                        RS++;
+                        ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).set_Value(Type.Missing, P[k,i]);
+                        curRow++;
                     }
 
                    
 
-                    RS++;
+                    curRow++;
 
                     for (k = 0; k < totParameters; k++)
                     {
                         // A zero SD is written as the text "Infinity" instead of a number.
                         if (SD[k, i] == 0)
-                            ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, "Infinity");
+                            ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).set_Value(Type.Missing, "Infinity");
                         else
-                            ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, SD[k,i]);
-                        RS++;
+                            ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).set_Value(Type.Missing, SD[k,i]);
+                        curRow++;
                     }
 
-                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, RValue[i]);
-                    set_borders(RS, RESL_Temp, RS, RESL_Temp, bThin, false);
+                    ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).set_Value(Type.Missing, RValue[i]);
+                    set_borders(curRow, curCol, curRow, curCol, bThin, false);
 
 
-                    RS = FitStart + 1;
+                    curRow = FitStart + 1;
 
 
-                    ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, YSample[j, i]);
+                    ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).set_Value(Type.Missing, YSample[j, i]);
                                         
                     // The name cell address becomes a formula reference, so the series name
                     // follows the cell.
-                    SampleNam[j, i] = ExSheet.Name + "!" + GetColText(RESL_Temp) + RS.ToString();
+                    SampleNam[j, i] = ExSheet.Name + "!" + GetColText(curCol) + curRow.ToString();
 
-                    RS++;
+                    curRow++;
 
-                    Val_YDrng[j, i] = ExSheet.Name + "!" + GetColText(RESL_Temp) + RS.ToString() + ":" + GetColText(RESL_Temp) + Convert.ToString(RS + totDpts[j] - 1);
+                    Val_YDrng[j, i] = ExSheet.Name + "!" + GetColText(curCol) + curRow.ToString() + ":" + GetColText(curCol) + Convert.ToString(curRow + totDpts[j] - 1);
 
                     for (k = 0; k < totDpts[j]; k++)
                     {
-                        Cell_Format(RS, RESL_Temp, Convert.ToString(Yval[j,i,k]), false, Excel.XlHAlign.xlHAlignRight, false);
-                        RS++;
+                        Cell_Format(curRow, curCol, Convert.ToString(Yval[j,i,k]), false, Excel.XlHAlign.xlHAlignRight, false);
+                        curRow++;
                     }
 
 
-                    RS = FitCurveStart + 1;
+                    curRow = FitCurveStart + 1;
                             
                     // Helper headers are written one row up from the fit values, right of the
                     // sample's fit column.
-                    RESL_Temp = Start + 1;
+                    curCol = sampleCol + 1;
 
 
                     for (k = 0; k < totNREq[j]; k++)
                     {
-                        ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, "n" + Convert.ToString(k+1));
-                        RESL_Temp++;
+                        ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).set_Value(Type.Missing, "n" + Convert.ToString(k+1));
+                        curCol++;
                     }
 
 
                      for (k = 0; k < totIntegralEq[j]; k++)
                      {
-                         ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, "I" + Convert.ToString(k+1));
-                         RESL_Temp++;
+                         ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).set_Value(Type.Missing, "I" + Convert.ToString(k+1));
+                         curCol++;
                      }
                               
-                    RS = FitCurveStart + 1;
+                    curRow = FitCurveStart + 1;
 
-                   // RESL_Temp is set back to the sample's fit column; the helper columns beyond
+                   // curCol is set back to the sample's fit column; the helper columns beyond
                    // it are filled inside the loop below.
-                   RESL_Temp = Start;
+                   curCol = sampleCol;
 
 
-                          ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).set_Value(Type.Missing, YSample[j, i] + " - fit"); 
+                          ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).set_Value(Type.Missing, YSample[j, i] + " - fit"); 
                           
-                          FitNam[j, i] = ExSheet.Name + "!" + GetColText(RESL_Temp) + RS.ToString();
+                          FitNam[j, i] = ExSheet.Name + "!" + GetColText(curCol) + curRow.ToString();
                           
-                            ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
+                            ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
 
-                          RS++;
+                          curRow++;
 
-                          Val_Yrng[j, i] = ExSheet.Name + "!" + GetColText(RESL_Temp) + RS.ToString() + ":" + GetColText(RESL_Temp) + Convert.ToString(RS + NofLinePnts - 1);
+                          Val_Yrng[j, i] = ExSheet.Name + "!" + GetColText(curCol) + curRow.ToString() + ":" + GetColText(curCol) + Convert.ToString(curRow + NofLinePnts - 1);
 
 
                     for (k = 0; k < NofLinePnts; k++)
                     {
 
-                        RESL_Temp = Start;
+                        curCol = sampleCol;
 
                         if ((totNREq[j] > 0)||(totIntegralEq[j] > 0))
                         {
                             // The x cell is read back from the sheet, so the x column of this data
                             // set must be written before this loop runs.
-                            Xval_Temp = ExSheet.get_Range(ExSheet.Cells[RS, XCol], ExSheet.Cells[RS, XCol]).get_Value(Type.Missing);
+                            Xval_Temp = ExSheet.get_Range(ExSheet.Cells[curRow, XCol], ExSheet.Cells[curRow, XCol]).get_Value(Type.Missing);
                             EquationCalculation(j, i, false, 0);
                         }
                        
                         // Substring(1) drops the first character of Eq[j]; the equation is
                         // rewritten into a cell formula pointing at the x column, the parameter
-                        // cells starting at row n, and the helper columns right of Start.
-                        tempString = Replace_Eq_RangeValue(j, i, Eq[j].Substring(1), XCol, RS, Start, RESL_Temp, n, Start + 1, totNREq[j], totIntegralEq[j]);
+                        // cells starting at row n, and the helper columns right of sampleCol.
+                        tempString = Replace_Eq_RangeValue(j, i, Eq[j].Substring(1), XCol, curRow, sampleCol, curCol, n, sampleCol + 1, totNREq[j], totIntegralEq[j]);
 
-                        ExSheet.get_Range(ExSheet.Cells[RS,RESL_Temp], ExSheet.Cells[RS,RESL_Temp]).Formula = tempString;       
+                        ExSheet.get_Range(ExSheet.Cells[curRow,curCol], ExSheet.Cells[curRow,curCol]).Formula = tempString;       
                         
                         
-                        RESL_Temp++;
+                        curCol++;
 
                         // Helper columns for the "n" and "I" headers sit right of the fit column
                         // in the same order as their headers, so each formula lands under its own
                         // header.
                         for (z = 0; z < totNREq[j]; z++)
                         {
-                            ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).Formula = XValue_NR[j];
-                            RESL_Temp++;
+                            ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).Formula = XValue_NR[j];
+                            curCol++;
                         }
 
 
@@ -325,29 +325,29 @@ namespace CurveFitter_ExcelAddIn
                         for (z = 0; z < totIntegralEq[j]; z++)
                         {
 
-                            ExSheet.get_Range(ExSheet.Cells[RS, RESL_Temp], ExSheet.Cells[RS, RESL_Temp]).Formula = Val_IntegralEq[j,z];
-                            RESL_Temp++;
+                            ExSheet.get_Range(ExSheet.Cells[curRow, curCol], ExSheet.Cells[curRow, curCol]).Formula = Val_IntegralEq[j,z];
+                            curCol++;
 
                         }
 
-                        RS++;
+                        curRow++;
                     }
 
                     // The bar moves from 40 to 80 by the share of samples written over all sets.
                     UserControl1.toolStripProgressBar1.Value = 40 + ((j * totSamples + i + 1) * 40 / (totSamples * totDataSets));
-                    // RESL picks up the column after this sample's helper columns, so the next
+                    // nextCol picks up the column after this sample's helper columns, so the next
                     // sample starts past them.
-                    RESL = RESL_Temp;
+                    nextCol = curCol;
                 }
                            
 
-                XCol = RESL + 1;
+                XCol = nextCol + 1;
             }
           
 
             // Make Graph
             // **********************************
-            LastCol = RESL_Temp;
+            LastCol = curCol;
             UserControl1.toolStripStatusLabel1.Text = "Plotting Data on Chart...";
 
 
@@ -359,20 +359,20 @@ namespace CurveFitter_ExcelAddIn
             // onto the data sheet at the end.
             ExChart.Location(Excel.XlChartLocation.xlLocationAsNewSheet, Type.Missing);
            
-            flag = false; CSNext = 1;
+            flag = false; graphNum = 1;
             // Same naming scheme as the sheet: the first free "Graph-N" name is kept.
             do
             {
                 try
                 {
-                    ExChart.Name = "Graph-" + CSNext;
+                    ExChart.Name = "Graph-" + graphNum;
 
                     flag = true;
                 }
                 catch (Exception ex)
                 {
                 }
-                CSNext++;
+                graphNum++;
             } while (flag == false);
                        
             flag = false;
@@ -477,9 +477,9 @@ namespace CurveFitter_ExcelAddIn
             ExChart.HasTitle = true;
             ExChart.ChartTitle.get_Characters(Type.Missing, Type.Missing).Text = cChartTitle;
 
-            Excel.Axis valueAxis = (Excel.Axis)ExChart.Axes(Excel.XlAxisType.xlCategory, Excel.XlAxisGroup.xlPrimary);
-            valueAxis.HasTitle = true;
-            valueAxis.AxisTitle.get_Characters(Type.Missing, Type.Missing).Text = "X axis";
+            Excel.Axis xAxis = (Excel.Axis)ExChart.Axes(Excel.XlAxisType.xlCategory, Excel.XlAxisGroup.xlPrimary);
+            xAxis.HasTitle = true;
+            xAxis.AxisTitle.get_Characters(Type.Missing, Type.Missing).Text = "X axis";
 
             Excel.Axis yAxis = (Excel.Axis)ExChart.Axes(Excel.XlAxisType.xlValue, Excel.XlAxisGroup.xlPrimary);
             yAxis.HasTitle = true;
@@ -487,8 +487,8 @@ namespace CurveFitter_ExcelAddIn
 
             ExChart.PlotArea.Border.LineStyle = Excel.XlLineStyle.xlLineStyleNone;
             ExChart.PlotArea.Interior.ColorIndex = Excel.XlColorIndex.xlColorIndexNone;
-            valueAxis.HasMajorGridlines = false;
-            valueAxis.HasMinorGridlines = false;
+            xAxis.HasMajorGridlines = false;
+            xAxis.HasMinorGridlines = false;
 
 
             // The chart area is selected before the gridline change that follows.
@@ -506,14 +506,14 @@ namespace CurveFitter_ExcelAddIn
                 // stripped to match the shape's own name.
                 objName = objName.Substring(ExSheet.Name.Length + 1);
                 // The embedded chart is placed in row 2 just right of the last column written.
-                Excel.Range addOut = ExSheet.get_Range(ExSheet.Cells[2, LastCol + 1], ExSheet.Cells[2, LastCol + 1]);
+                Excel.Range chartCell = ExSheet.get_Range(ExSheet.Cells[2, LastCol + 1], ExSheet.Cells[2, LastCol + 1]);
 
                 foreach (Excel.Shape shape in ExSheet.Shapes)
                 {
                     if (shape.Name == objName)
                     {
-                        shape.Left = Convert.ToSingle(addOut.Left);
-                        shape.Top = Convert.ToSingle(addOut.Top);
+                        shape.Left = Convert.ToSingle(chartCell.Left);
+                        shape.Top = Convert.ToSingle(chartCell.Top);
                         shape.Width = 300;
                         shape.Height = 300;
                     }

@@ -12,7 +12,7 @@ namespace CurveFitter_ExcelAddIn
         /// </summary>
         public static void GetSD(double SS, int YSet)
         {
-            double o, q;
+            double elimFactor, swapTemp;
             // Starts as the identity; every row operation on ATA is repeated here, so CoV ends as
             // the inverse.
             double[,] CoV = new double[totParameters, totParameters]; //Covariance Variance
@@ -30,19 +30,19 @@ namespace CurveFitter_ExcelAddIn
                         // instead.
                         if (ATA[j - 1, i] == 0){// swap lines
                             for (int k = 0; k < totParameters; k++){
-                                q = ATA[j, k];
+                                swapTemp = ATA[j, k];
                                 ATA[j, k] = ATA[j - 1, k];
-                                ATA[j - 1, k] = q;
-                                q = CoV[j, k];
+                                ATA[j - 1, k] = swapTemp;
+                                swapTemp = CoV[j, k];
                                 CoV[j, k] = CoV[j-1, k];
-                                CoV[j-1, k] = q;
+                                CoV[j-1, k] = swapTemp;
                             }
                         }
                         else{
-                            o = ATA[j, i] / ATA[j - 1, i];
+                            elimFactor = ATA[j, i] / ATA[j - 1, i];
                             for (int k = 0; k < totParameters; k++){
-                                ATA[j, k] = ATA[j, k] - o * ATA[j - 1, k];
-                                CoV[j, k] = CoV[j, k] - o * CoV[j-1, k];
+                                ATA[j, k] = ATA[j, k] - elimFactor * ATA[j - 1, k];
+                                CoV[j, k] = CoV[j, k] - elimFactor * CoV[j-1, k];
                             }
                             // Set exactly to zero so round-off cannot leave a tiny value that
                             // later reads as nonzero.
@@ -58,19 +58,19 @@ namespace CurveFitter_ExcelAddIn
                     if (ATA[j, i] != 0){
                         if (ATA[i, i] == 0){// swap lines
                             for (int k = 0; k < totParameters; k++){
-                                q = ATA[j, k];
+                                swapTemp = ATA[j, k];
                                 ATA[j, k] = ATA[j + 1, k];
-                                ATA[j + 1, k] = q;
-                                q = CoV[j, k];
+                                ATA[j + 1, k] = swapTemp;
+                                swapTemp = CoV[j, k];
                                 CoV[j, k] = CoV[j + 1, k];
-                                CoV[j + 1, k] = q;
+                                CoV[j + 1, k] = swapTemp;
                             }
                         }
                         else{
-                            o = ATA[j, i] / ATA[i, i];
+                            elimFactor = ATA[j, i] / ATA[i, i];
                             for (int k = 0; k < totParameters; k++){
-                                ATA[j, k] = ATA[j, k] - o * ATA[i, k];
-                                CoV[j, k] = CoV[j, k] - o * CoV[i, k];
+                                ATA[j, k] = ATA[j, k] - elimFactor * ATA[i, k];
+                                CoV[j, k] = CoV[j, k] - elimFactor * CoV[i, k];
                             }
                             ATA[j, i] = 0;
                         }
@@ -80,16 +80,16 @@ namespace CurveFitter_ExcelAddIn
 
             //  make diagonal = 1
             for (int j = 0; j < totParameters; j++){
-                o = ATA[j, j];
+                elimFactor = ATA[j, j];
                 // A zero diagonal means the matrix is singular for this parameter; its variance is
                 // forced to 0 instead of dividing by zero.
-                if (o == 0) {
+                if (elimFactor == 0) {
                     CoV[j, j] = 0;
                 }
                 else{
                     for (int i = 0; i < totParameters; i++){
-                        ATA[j, i] = ATA[j, i] / o;
-                        CoV[j, i] = CoV[j, i] / o;
+                        ATA[j, i] = ATA[j, i] / elimFactor;
+                        CoV[j, i] = CoV[j, i] / elimFactor;
                      }
                 }
             }
@@ -143,7 +143,7 @@ namespace CurveFitter_ExcelAddIn
 
         public static string Add_ExSheet(string name)
         {
-            int ii = 1;
+            int suffixNum = 1;
             string new_name = name;
 
             ExApp = Globals.ThisAddIn.Application;
@@ -163,14 +163,14 @@ namespace CurveFitter_ExcelAddIn
 
             // Excel rejects duplicate or invalid names, so suffixes _1, _2 and so on are tried
             // until one is accepted.
-            while (ii > 0){
+            while (suffixNum > 0){
                 try{
                     ExSheet.Name = new_name;
-                    ii = 0;
+                    suffixNum = 0;
                 }
                 catch (Exception){
-                    new_name = name + "_" + ii;
-                    ii++;
+                    new_name = name + "_" + suffixNum;
+                    suffixNum++;
                 }
             }
             return new_name;
